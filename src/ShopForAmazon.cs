@@ -1,0 +1,5 @@
+/// <summary>
+/// Overrides nothing, so messages and kicks reaching this object are ignored.
+/// </summary>
+public class ShopForAmazon : CommonObject {
+}
