@@ -2,12 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-enum BGM_PLAY
-{
-	NORMAL,
-	SPECIAL
-}
-
 /// <summary>
 /// Fades a full-screen texture between alpha 0 and 1 inside OnGUI and drives background music
 /// volume from the same alpha, so music is silent while the screen is covered and full when it is

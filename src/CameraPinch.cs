@@ -1,18 +1,5 @@
 using UnityEngine;
 
-enum CAM_PINCH_MOVE_X_AREA_TYPE
-{
-	NONE,
-	RIGHT,
-	LEFT
-}
-enum CAM_PINCH_MOVE_Y_AREA_TYPE
-{
-	NONE,
-	TOP,
-	BOTTOM
-}
-
 /// <summary>
 /// Pinch zoom and edge drag panning for the camera, with the camera moving smoothly toward a
 /// clamped target position and orthographic size each frame.

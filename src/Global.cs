@@ -111,7 +111,7 @@ public static class Global
 	/// <summary>
 	/// Returns the flag's value before any reset, so only the first caller passing true sees true.
 	/// </summary>
-	public static bool IsInit(bool reset)
+	public static bool IsInit(bool reset = true)
 	{
 		bool result = init;
 		if (reset)

@@ -116,7 +116,7 @@ public class ItemShopPage : CommonBase
             int val = int.Parse(valCnt);
 
             bool consumableType = bool.Parse(itemInfo["consumableType"] as string);
-            GL_ITEM_USE_TYPE useType = (consumableType == true) ? GL_ITEM_USE_TYPE.CONSUMABLE : GL_ITEM_USE_TYPE.NONPERSISTENTSTOCK;
+            GL_ITEM_USE_TYPE useType = (consumableType == true) ? GL_ITEM_USE_TYPE.CONSUMABLE : GL_ITEM_USE_TYPE.NON_CONSUMABLE;
 
             Debug.Log(">>>>[platform]>>>>>" + Application.platform);
             if (Application.platform == RuntimePlatform.Android)
@@ -178,7 +178,7 @@ public class ItemShopPage : CommonBase
         GL_ITEM_TYPE itemType;
         int valCnt;
         GetSelectItem(out itemType, out valCnt);
-        if (boughtType == GL_BOUGHT_TYPE.BOUGHT && valCnt > 0)
+        if (boughtType == GL_BOUGHT_TYPE.SUCCESS && valCnt > 0)
         {
             Debug.LogError("------------EndBoughtItem-------------------");
             SaveManager.BuyItem(itemType, valCnt);
@@ -197,7 +197,7 @@ public class ItemShopPage : CommonBase
         {
             Hashtable itemInfo = (Hashtable)arrayItemList[valCurrentIndex];
             bool consumableType = bool.Parse(itemInfo["consumableType"] as string);
-            GL_ITEM_USE_TYPE useType = (consumableType == true) ? GL_ITEM_USE_TYPE.CONSUMABLE : GL_ITEM_USE_TYPE.NONPERSISTENTSTOCK;
+            GL_ITEM_USE_TYPE useType = (consumableType == true) ? GL_ITEM_USE_TYPE.CONSUMABLE : GL_ITEM_USE_TYPE.NON_CONSUMABLE;
             boughtCallBackFunc((int)boughtType, useType, itemType);
         }
     }

@@ -3704,7 +3704,7 @@ public class MainGame : CommonObject
 		float ofsY = -65 * ratioHeight;
 		Vector2 endPos = goalPos;
 		Vector2 toPos = new Vector2(localScore.rect.x + localScore.rect.width / 2 + ofsX, localScore.rect.y + localScore.rect.height / 2 + ofsY);
-		EFF_GLITTER_PROC_TYPE type = (special > 0) ? EFF_GLITTER_PROC_TYPE.TYPE4_INIT : EFF_GLITTER_PROC_TYPE.TYPE0_INIT;
+		EFF_GLITTER_PROC_TYPE type = (special > 0) ? EFF_GLITTER_PROC_TYPE.TYPE4_INIT : EFF_GLITTER_PROC_TYPE.TYPE1_INIT;
 
 		effectGlitterManager.Add(new EffectGlitterObj(goalPos, toPos, EFF_GLITTER_IMAGE_TYPE.PATTERN1, type, addValue, 0));
 	}

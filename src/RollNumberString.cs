@@ -126,8 +126,8 @@ public class RollNumberString : CommonBase
 
         ArrayList work = numberList[location] as ArrayList;
 
-        // 空はROLL_NUM_TYPE.EMPTYで指定
-		ROLL_NUM_TYPE type = flgShowEmpty && number == 10 ? ROLL_NUM_TYPE.EMPTY : ROLL_NUM_TYPE.ROLL;
+        // 空はROLL_NUM_TYPE.HYPHENで指定
+		ROLL_NUM_TYPE type = flgShowEmpty && number == 10 ? ROLL_NUM_TYPE.HYPHEN : ROLL_NUM_TYPE.FIGURE;
 		// Requesting the hyphen without showEmpty is blocked by the range check above, so index 1
 		// is never out of range.
 		RollNumberObj rNum = work[(int)type] as RollNumberObj;
@@ -136,12 +136,12 @@ public class RollNumberString : CommonBase
         rectTmp.y = rectFrame.y;
         switch (type)
         {
-        case ROLL_NUM_TYPE.ROLL:
+        case ROLL_NUM_TYPE.FIGURE:
             rectTmp.width = valWidth;
             rectTmp.height = valHeight;
 			rNum.index = (int)number;
         break;
-        case ROLL_NUM_TYPE.EMPTY:
+        case ROLL_NUM_TYPE.HYPHEN:
             rectTmp.width = valWidth;
             rectTmp.height = valHeight;
         break;

@@ -318,9 +318,9 @@ public class SelectPuzzle : CommonObject {
             //ロックされているかのチェック
             if(Global.stageGroup > 0) {
                 
-                 // Packs above 0 are unlocked by an item: pack 1 maps to SELECT_PACK_1, pack 2 to
+                 // Packs above 0 are unlocked by an item: pack 1 maps to ADD_PUZZLE_1, pack 2 to
                  // the next item type, and so on. Pack 0 is never locked by this check.
-                 GL_ITEM_TYPE selectItem = (GL_ITEM_TYPE)((int)GL_ITEM_TYPE.SELECT_PACK_1 + (Global.stageGroup-1));
+                 GL_ITEM_TYPE selectItem = (GL_ITEM_TYPE)((int)GL_ITEM_TYPE.ADD_PUZZLE_1 + (Global.stageGroup-1));
                 if(SaveManager.GetItemCount(selectItem) == 0){
                     
                     flgHasLockedItem = true; //ロックされているアイテムがあるとき
@@ -432,10 +432,9 @@ public class SelectPuzzle : CommonObject {
                                                 piecesWidth,
                                                 piecesHeight,
                                                 modeGroundByPuzzle,
-                                                targetScore,
-											completeCnt,
-											recordTime,
-											modeShiningButton
+                                                (int)targetScore,
+											recordTimeMMSec: recordTime,
+											selfShining: modeShiningButton
 										);
                 }
 			}

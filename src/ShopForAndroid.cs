@@ -59,7 +59,7 @@ public class ShopForAndroid : CommonObject {
 	
 	private GL_BOUGHT_TYPE enumCurrentTypeForBought = GL_BOUGHT_TYPE.CANCEL;
 	private GL_BOUGHT_TYPE enumLastCurrentTypeForBought  = GL_BOUGHT_TYPE.MAX;
-	private GL_ITEM_USE_TYPE enumCurrentItemUseTypeForBought = GL_ITEM_USE_TYPE.NONE;
+	private GL_ITEM_USE_TYPE enumCurrentItemUseTypeForBought;
 
 	private SHOP_PAYMENT_PROC enumProc = SHOP_PAYMENT_PROC.IDLE;
 	

@@ -381,7 +381,7 @@ public class SlotManager : CommonBase
 					sprite.scaleMode = ScaleMode.StretchToFill;
 					// Debug buttons pass 1 to 6 as the forced pattern, so each press both forces
 					// an aligned result and adds a coin.
-					sprite.pushedCallBackFunc = new CallBackFunc(SetDefinition);
+					sprite.pushedCallBackFunc = new CallBackFunc(index => SetDefinition(index));
 					arrayDebugButton.Add(sprite);
 				}
 			}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Amoeba;
 using System.Runtime.InteropServices;
 
 namespace User.Iab

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class JigsawPuzzle : MonoBehaviour
+{
+	public static bool pushLock;
+}
