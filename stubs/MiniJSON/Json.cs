@@ -2,6 +2,7 @@
 // Objects come back as Dictionary<string, object>, arrays as List<object>, numbers as long or
 // double; the parsing and writing are handed on to System.Text.Json.
 using System.Collections.Generic;
+using System.Text.Encodings.Web;
 using System.Text.Json;
 
 namespace MiniJSON
@@ -26,7 +27,7 @@ namespace MiniJSON
 
 		public static string Serialize(object obj)
 		{
-			return JsonSerializer.Serialize(obj);
+			return JsonSerializer.Serialize(obj, new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping });
 		}
 
 		private static object Convert(JsonElement element)

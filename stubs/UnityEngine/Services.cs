@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
+using System.Text.Encodings.Web;
 using System.Text.Json;
 
 namespace UnityEngine
@@ -142,7 +143,7 @@ namespace UnityEngine
 
 		private static void Write()
 		{
-			File.WriteAllText(loadedFrom, JsonSerializer.Serialize(values));
+			File.WriteAllText(loadedFrom, JsonSerializer.Serialize(values, new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping }));
 		}
 
 		public static string GetString(string key)
