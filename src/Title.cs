@@ -523,6 +523,8 @@ public class Title : CommonObject
             if (index == 1)
             {
                 Global.nextSceneAfterAdSplash = "MainGame";
+                // The suspended game's setup is read back, as the app may have restarted since.
+                if (Global.IsSuspendedForMainGame()) Global.ReloadSetupForMainGame();
             }
             else
             {
