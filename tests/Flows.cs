@@ -46,6 +46,16 @@ public static class Flows
 		return (-w * size / 2 + (index % w + 0.5f) * size, 0.3f + h * size / 2 - (index / w + 0.5f) * size);
 	}
 
+	/// <summary>Places every loose piece of the first stage, closing the hints that come up.</summary>
+	public static Game PlaceAll(this Game game)
+	{
+		foreach (var piece in game.Pieces().Where(p => p.Value.In == "PiecesContainer").ToList())
+		{
+			game.Move(int.Parse(piece.Key.Substring(5)), Home(int.Parse(piece.Key.Substring(5)))).Dismiss();
+		}
+		return game;
+	}
+
 	/// <summary>Drags a piece from where it lies to a point of the world.</summary>
 	public static Game Move(this Game game, int index, (float X, float Y) to)
 	{

@@ -1,6 +1,7 @@
 using System.Collections.Concurrent;
 using System.Reflection;
 using System.Runtime.Loader;
+using System.Text.Json;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -23,17 +24,11 @@ public sealed class Game : IDisposable
 	public readonly string Folder;
 
 	/// <summary>Starts the player (at LogoColor, or the scene named in the arguments) with the save file given or a new one.</summary>
-	public Game(string saveFile = null, params string[] args) : this(saveFile, null, args)
-	{
-	}
-
-	/// <summary>As above; before runs inside the run's load context first (a test's own set-up of a stand-in).</summary>
-	public Game(string saveFile, Action<Func<string, Type>> before, params string[] args)
+	public Game(string saveFile = null, params string[] args)
 	{
 		Folder = Directory.CreateTempSubdirectory("game").FullName;
 		SaveFile = saveFile ?? Path.Combine(Folder, "PlayerPrefs.json");
 		Assembly player = context.LoadFromAssemblyName(new AssemblyName("player"));
-		before?.Invoke(name => context.Assemblies.Select(a => a.GetType(name)).First(t => t != null));
 		string[] all = args.Concat(new[] { "--prefs", SaveFile, "--pictures", Path.Combine(Folder, "Pictures") }).ToArray();
 		MethodInfo run = player.GetType("Program").GetMethod("Run");
 		TextWriter writer = TextWriter.Synchronized(output);
@@ -117,6 +112,30 @@ public sealed class Game : IDisposable
 	}
 
 	public string Save { get { return File.Exists(SaveFile) ? File.ReadAllText(SaveFile) : string.Empty; } }
+
+	/// <summary>One field of the save as SaveManager keeps it: a type's record (by index) of string fields; null when absent.</summary>
+	public string Saved(string type, int index, string field)
+	{
+		using JsonDocument prefs = JsonDocument.Parse(Save == string.Empty ? "{}" : Save);
+		if (!prefs.RootElement.TryGetProperty(type, out JsonElement text))
+		{
+			return null;
+		}
+		using JsonDocument records = JsonDocument.Parse(text.GetString());
+		return records.RootElement.TryGetProperty(index.ToString(), out JsonElement record) && record.TryGetProperty(field, out JsonElement value) ? value.GetString() : null;
+	}
+
+	/// <summary>
+	/// Calls a static method of the run (the game's own SaveManager, or a stand-in's test-only
+	/// call) while the player waits for its next command; numbers passed for enums become them.
+	/// </summary>
+	public object Call(string type, string method, params object[] args)
+	{
+		MethodInfo found = context.Assemblies.Select(a => a.GetType(type)).First(t => t != null).GetMethod(method);
+		ParameterInfo[] parameters = found.GetParameters();
+		object[] values = parameters.Select((p, i) => i >= args.Length ? p.DefaultValue : p.ParameterType.IsEnum ? Enum.ToObject(p.ParameterType, args[i]) : args[i]).ToArray();
+		return found.Invoke(null, values);
+	}
 
 	public void Dispose()
 	{
