@@ -796,8 +796,7 @@ public class MainGame : CommonObject
 				SaveManager.AddCompleteCntForMainGame(Global.stage, Global.stageGroup, 1);
 				int maxStage2nd = Global.GetMaxStage(Global.stageGroup);
 
-				// The balance version is written with group 0, not the current stage group.
-				SaveManager.SetGameBalanceVersion(Global.stage, 0, Global.gameBalanceNewVersion);
+				SaveManager.SetGameBalanceVersion(Global.stage, Global.stageGroup, Global.gameBalanceNewVersion);
 
 				if (SaveManager.IsLevelUpdateForMainGame(valTotalScore, 0, Global.gameBalanceNewVersion))
 				{

@@ -200,7 +200,7 @@ public class SelectPuzzle : CommonObject {
                     if(SaveManager.IsReigstCardForCardSelect(cnt, stageGroup)){
         
                         SaveManager.AddCompleteCntForMainGame(cnt, stageGroup, 1);
-                        SaveManager.SetGameClearForMainGame(cnt, Global.stageGroup, true);  // クリアーしたので「NEW」を消す
+                        SaveManager.SetGameClearForMainGame(cnt, stageGroup, true);  // クリアーしたので「NEW」を消す
             
                     }
                 }

@@ -7,6 +7,22 @@ public static class Flows
 	// The camera sees 10 world units over the screen's 960 pixels, centred on the origin.
 	private const float PixelsPerUnit = 96f;
 
+	/// <summary>A save that has been through its first start (so the next start keeps it as it is).</summary>
+	public static string StartedSave()
+	{
+		using (Game game = new Game())
+		{
+			game.ToTitle().Do("quit");
+			return game.SaveFile;
+		}
+	}
+
+	/// <summary>From the title to the puzzle select (seed 0 skips the ad splash).</summary>
+	public static Game ToSelect(this Game game)
+	{
+		return game.ToTitle().Tap("texBtnStartNormal").Wait(8);
+	}
+
 	public static Game ToTitle(this Game game)
 	{
 		return game.Wait(15);
@@ -25,9 +41,19 @@ public static class Flows
 	/// <summary>From the title: Start, the first card, OK, the guides, the count-down.</summary>
 	public static Game ToStage1(this Game game)
 	{
-		game.ToTitle().Tap("texBtnStartNormal").Wait(8);
-		game.Tap("Texture/SelectPuzzle/02choose_pic_01_01").Wait(2).Tap("OK").Wait(8);
+		game.ToSelect().Tap("Texture/SelectPuzzle/02choose_pic_01_01").Wait(2).Tap("OK").Wait(8);
 		return game.Dismiss().Wait(6);
+	}
+
+	public static string LastScene(this Game game)
+	{
+		return game.Log.Split('\n').Last(l => l.StartsWith("== scene ")).Substring(9).Trim();
+	}
+
+	/// <summary>Whether a text is drawn on the visible screen.</summary>
+	public static bool ShowsText(this Game game, string text)
+	{
+		return game.Screen().Any(d => d.Text == text && d.X >= 0 && d.X < 640);
 	}
 
 	/// <summary>The pieces as `objects` lists them: world position and container.</summary>

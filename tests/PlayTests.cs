@@ -57,6 +57,21 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void WinningAPackStageRecordsItsBalanceVersionUnderItsOwnPack()
+	{
+		using (Game game = new Game(Flows.StartedSave()))
+		{
+			game.Call("SaveManager", "BuyItem", 5, 1);
+			game.Call("SaveManager", "SetGameBalanceVersion", 1, 0, 0);
+			game.ToSelect().Tap("Texture/SelectPuzzle/02choose_add_tab_n").Wait(4);
+			game.Tap("Texture/SelectPuzzle/02choose_pic_02_01").Wait(2).Tap("OK").Wait(8).Dismiss().Wait(6);
+			game.PlaceAll().Wait(18).Tap(320, 480).Wait(4);
+			Assert.Equal("1", game.Saved("gameCompleteCnt", 101, "cnt"));
+			Assert.Equal(("0", "2"), (game.Saved("gameBalanceVersion", 1, "version"), game.Saved("gameBalanceVersion", 101, "version")));
+		}
+	}
+
+	[Fact]
 	public void RunningOutOfTurnsSpendsAnAddTurnItemElseOffersTurnsOrGivingUpForALife()
 	{
 		using (Game game = new Game())
