@@ -29,7 +29,7 @@ public sealed class Game : IDisposable
 		Folder = Directory.CreateTempSubdirectory("game").FullName;
 		SaveFile = saveFile ?? Path.Combine(Folder, "PlayerPrefs.json");
 		Assembly player = context.LoadFromAssemblyName(new AssemblyName("player"));
-		string[] all = args.Concat(new[] { "--prefs", SaveFile, "--pictures", Path.Combine(Folder, "Pictures") }).ToArray();
+		string[] all = new[] { "--prefs", SaveFile, "--pictures", Path.Combine(Folder, "Pictures") }.Concat(args).ToArray();
 		MethodInfo run = player.GetType("Program").GetMethod("Run");
 		TextWriter writer = TextWriter.Synchronized(output);
 		thread = new Thread(() => run.Invoke(null, new object[] { all, feed, writer }));
