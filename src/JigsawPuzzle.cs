@@ -258,7 +258,10 @@ public class JigsawPuzzle : MonoBehaviour
 		return hash;
 	}
 
-	/// <summary>Adds the score of the pieces fitted, saves the stage and works out how it stands.</summary>
+	/// <summary>
+	/// Saves the stage, with the score of the pieces just fitted that MainGame's effect adds when it
+	/// lands, and works out how the stage stands.
+	/// </summary>
 	private void EndOfMove(long addLocalScore)
 	{
 		if (Global.autoSave)
@@ -267,7 +270,6 @@ public class JigsawPuzzle : MonoBehaviour
 			hash["addLocalScore"] = addLocalScore.ToString();
 			GameObject.Find("Main Camera").SendMessage("SaveGameSceneFromJigsaw", hash);
 		}
-		Global.localScore = Global.localScore + addLocalScore;
 
 		int left = LoosePieceCount();
 		if (left == 0)

@@ -26,4 +26,6 @@ public enum MG_MENU_SEL_TYPE
 	// サンドのみ
 	ADD_TURN, // ターン追加
 
+	SETUP,			// 環境設定
+
 };

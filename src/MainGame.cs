@@ -1358,6 +1358,9 @@ public class MainGame : CommonObject
 			case MG_MENU_SEL_TYPE.ITEM:
 				flgShowItemSelect = true;
 				break;
+			case MG_MENU_SEL_TYPE.SETUP:
+				flgShowSetup = true;
+				break;
 			case MG_MENU_SEL_TYPE.SUSPENDED:
 				SetShowConfirmMenuForSub(ResList_Game.Message_Suspended);
 				break;
@@ -1467,6 +1470,7 @@ public class MainGame : CommonObject
 			{
 				confirmMenuMain.AddButton((int)MG_MENU_SEL_TYPE.ITEM, path1, path2, path2, path3, new Vector2(0, 0), ResList_Game.Message_Menu_Item, null);
 			}
+			confirmMenuMain.AddButton((int)MG_MENU_SEL_TYPE.SETUP, path1, path2, path2, path3, new Vector2(0, 0), ResList_Game.Message_Menu_Setup, null);
 			confirmMenuMain.AddButton((int)MG_MENU_SEL_TYPE.SUSPENDED, path1, path2, path2, path3, new Vector2(0, 0), ResList_Game.Message_Menu_Break, null);
 			confirmMenuMain.AddButton((int)MG_MENU_SEL_TYPE.HELP, path1, path2, path2, path3, new Vector2(0, 0), ResList_Game.Message_Menu_Help, null);
 			confirmMenuMain.AddButton((int)MG_MENU_SEL_TYPE.TITLE, path1, path2, path2, path3, new Vector2(0,0 ), ResList_Game.Message_Menu_Title, null);
@@ -2795,7 +2799,7 @@ public class MainGame : CommonObject
 
 	bool IsSlotDefinition()
 	{
-		return (blinkNewRecord == null) ? false : true;
+		return (blinkDefinitionForSlot == null) ? false : true;
 	}
 
 	void SetSlotDefinition(GL_SLOT_ITEM_TYPE type)
@@ -2858,9 +2862,10 @@ public class MainGame : CommonObject
 
 	bool IsRedAlarm()
 	{
-		// The alarm blocks input from INIT until the fade-out starts. Scramble mode lasts from
-		// RESTART through SET_FADEOUT_RED_ROTATE. Both rely on the enum's numeric order.
-		return ((enumRedAlarmProcType == MG_REDALARM_PROC_TYPE.NONE) || (enumRedAlarmProcType >= MG_REDALARM_PROC_TYPE.SET_FADEOUT_RED_ROTATE)) ? false : true;
+		// The alarm blocks input from INIT until scramble mode starts running, so its 30 moves can
+		// be played. Scramble mode lasts from RESTART through SET_FADEOUT_RED_ROTATE. Both rely on
+		// the enum's numeric order.
+		return ((enumRedAlarmProcType == MG_REDALARM_PROC_TYPE.NONE) || (enumRedAlarmProcType >= MG_REDALARM_PROC_TYPE.SET_RUNNING)) ? false : true;
 	}
 
 	bool IsScrambleMode()
@@ -3703,7 +3708,7 @@ public class MainGame : CommonObject
 		float ofsY = -65 * ratioHeight;
 		Vector2 endPos = goalPos;
 		Vector2 toPos = new Vector2(localScore.rect.x + localScore.rect.width / 2 + ofsX, localScore.rect.y + localScore.rect.height / 2 + ofsY);
-		EFF_GLITTER_PROC_TYPE type = (special > 0) ? EFF_GLITTER_PROC_TYPE.TYPE4_INIT : EFF_GLITTER_PROC_TYPE.TYPE1_INIT;
+		EFF_GLITTER_PROC_TYPE type = (special > 0) ? EFF_GLITTER_PROC_TYPE.TYPE4_INIT : EFF_GLITTER_PROC_TYPE.TYPE2_INIT;
 
 		effectGlitterManager.Add(new EffectGlitterObj(goalPos, toPos, EFF_GLITTER_IMAGE_TYPE.PATTERN1, type, addValue, 0));
 	}

@@ -32,7 +32,8 @@ public class PlayTests
 			Assert.Equal("50", game.Saved("gameLocalScore", 1, "score"));
 			Assert.Equal("7", game.Saved("turncount", 1, "turncount"));
 
-			game.Move(1, Flows.Home(2));
+			// The score lands with its effect; the miss then saves the stage with it.
+			game.Wait(4).Move(1, Flows.Home(2));
 			Assert.Equal("PiecesContainer", game.Pieces()["Piece1"].In);
 			Assert.Contains(game.Screen(), d => d.Texture == "Texture/Common/Etc/lost_turn_mark");
 			Assert.Equal(("50", "6"), (game.Saved("gameLocalScore", 1, "score"), game.Saved("turncount", 1, "turncount")));
