@@ -14,7 +14,8 @@ namespace com.android.vending.billing
 		private const int ResultNotOwned = 8;
 
 		private static readonly HashSet<string> paid = new HashSet<string>();
-		private readonly HashSet<string> owned = new HashSet<string>();
+		// Purchases stay with the account, whichever service object asks.
+		private static readonly HashSet<string> owned = new HashSet<string>();
 		private bool setupFinished;
 		private bool inventoryFinished;
 		private bool purchaseFinished;
