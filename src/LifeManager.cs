@@ -219,7 +219,7 @@ public static class LifeManager {
 	
 	public static void StartInternalTime() {
 		Debug.Log("StartInternalTime StartInternalTime StartInternalTime StartInternalTime Start Start Start ");
-		setupTimeFromTimerServer();
+		GameObject.Find("Main Camera").GetComponent<MonoBehaviour>().StartCoroutine(setupTimeFromTimerServer());
 	}
 	
 	public static void StopInternalTime() {
@@ -308,7 +308,7 @@ public static class LifeManager {
 		
 		DateTime loadTime = LoadTime();
 		string currentTime;
-		if(www.error == null || !IsValidTimeString(www.text)) {
+		if(www.error != null || !IsValidTimeString(www.text)) {
 			currentTime = loadTime.ToString("yyyyMMddHHmmss");
 		} else{
 			currentTime = www.text;
