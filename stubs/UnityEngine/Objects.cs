@@ -39,7 +39,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return (Transform)components[0]; } }
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Light light { get { return GetComponent<Light>(); } }
@@ -155,7 +154,6 @@ namespace UnityEngine
 
 		public Vector3 position;
 		public Vector3 eulerAngles;
-		public Vector3 localScale = new Vector3(1, 1, 1);
 
 		/// <summary>Re-parents the object; its world position stays as it is.</summary>
 		public Transform parent
@@ -168,8 +166,6 @@ namespace UnityEngine
 				parentTransform?.children.Add(this);
 			}
 		}
-
-		public int childCount { get { return children.Count; } }
 
 		public void DetachChildren()
 		{
@@ -209,22 +205,19 @@ namespace UnityEngine
 	{
 	}
 
-	/// <summary>No sound is played (there is no device); the source keeps its state.</summary>
+	/// <summary>No sound is played (there is no device).</summary>
 	public sealed class AudioSource : Behaviour
 	{
 		public AudioClip clip;
 		public bool loop;
 		public float volume = 1f;
-		public bool isPlaying { get; private set; }
 
 		public void Play()
 		{
-			isPlaying = clip != null;
 		}
 
 		public void Stop()
 		{
-			isPlaying = false;
 		}
 
 		public void PlayOneShot(AudioClip oneShot)

@@ -21,14 +21,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; private set; } = 640;
-		public static int height { get; private set; } = 960;
-
-		public static void SetResolution(int width, int height, bool fullscreen)
-		{
-			Screen.width = width;
-			Screen.height = height;
-		}
+		public static int width { get { return 640; } }
+		public static int height { get { return 960; } }
 	}
 
 	public enum KeyCode
@@ -210,7 +204,6 @@ namespace UnityEngine
 
 		public string text { get; private set; } = string.Empty;
 		public string error { get; private set; }
-		public bool isDone { get { return true; } }
 
 		public WWW(string url)
 		{

@@ -124,7 +124,6 @@ namespace UnityEngine
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
 		public static float Clamp01(float value) { return value < 0 ? 0 : value > 1 ? 1 : value; }
-		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 	}
 
 	/// <summary>One seeded generator for the whole game; the host may set the seed so a run repeats.</summary>
