@@ -27,6 +27,8 @@ public class JigsawPuzzle : MonoBehaviour
 	// スロットで飛んでくるピースの出発の間隔
 	private const float valGatherLate = 10f;
 
+	private GameObject objMainCamera;
+	private Camera camMain;
 	private GameObject objPiecesContainer;
 	private GameObject objPuzzleContainer;
 	private GameObject objCompleteImage;
@@ -42,6 +44,8 @@ public class JigsawPuzzle : MonoBehaviour
 
 	void Start()
 	{
+		objMainCamera = GameObject.Find("Main Camera");
+		camMain = objMainCamera.GetComponent<Camera>();
 		objPiecesContainer = new GameObject("PiecesContainer");
 		objPiecesContainer.transform.parent = transform;
 		objPuzzleContainer = new GameObject("PuzzleContainer");
@@ -161,14 +165,12 @@ public class JigsawPuzzle : MonoBehaviour
 
 	private Vector3 ScreenToWorld(Vector3 screen)
 	{
-		GameObject mainCamera = GameObject.Find("Main Camera");
-		return mainCamera.GetComponent<Camera>().ScreenToWorldPoint(screen);
+		return camMain.ScreenToWorldPoint(screen);
 	}
 
 	private Vector2 WorldToGui(Vector3 world)
 	{
-		GameObject mainCamera = GameObject.Find("Main Camera");
-		Vector3 screen = mainCamera.GetComponent<Camera>().WorldToScreenPoint(world);
+		Vector3 screen = camMain.WorldToScreenPoint(world);
 		return new Vector2(screen.x, Screen.height - screen.y);
 	}
 
@@ -226,22 +228,21 @@ public class JigsawPuzzle : MonoBehaviour
 		Vector3 home = arrayHomes[index];
 		Vector3 pos = piece.transform.position;
 		Vector2 gui = WorldToGui(pos);
-		GameObject mainCamera = GameObject.Find("Main Camera");
 		long addLocalScore = 0;
 		if (Vector3.Distance(new Vector3(pos.x, pos.y, 0), home) <= valPieceSize * Global.placePrecision / 100f)
 		{
 			piece.transform.position = home;
 			piece.transform.parent = objPuzzleContainer.transform;
 			addLocalScore = GetFittedScore();
-			mainCamera.SendMessage("AddEffectForLocalScore", EffectTable(gui, "addScore", 0, 0, 1));
-			mainCamera.SendMessage("AddCoinForSlot", null);
+			objMainCamera.SendMessage("AddEffectForLocalScore", EffectTable(gui, "addScore", 0, 0, 1));
+			objMainCamera.SendMessage("AddCoinForSlot", null);
 		}
 		else
 		{
 			piece.transform.position = new Vector3(pos.x, pos.y, 0);
-			mainCamera.SendMessage("AddEffectForFailedPiece", EffectTable(gui, "decrementTurn", 1, 0, 0));
+			objMainCamera.SendMessage("AddEffectForFailedPiece", EffectTable(gui, "decrementTurn", 1, 0, 0));
 		}
-		mainCamera.SendMessage("RaffleScrambleMode", null);
+		objMainCamera.SendMessage("RaffleScrambleMode", null);
 		EndOfMove(addLocalScore);
 	}
 
@@ -268,7 +269,7 @@ public class JigsawPuzzle : MonoBehaviour
 		{
 			Hashtable hash = new Hashtable();
 			hash["addLocalScore"] = addLocalScore.ToString();
-			GameObject.Find("Main Camera").SendMessage("SaveGameSceneFromJigsaw", hash);
+			objMainCamera.SendMessage("SaveGameSceneFromJigsaw", hash);
 		}
 
 		int left = LoosePieceCount();
@@ -294,7 +295,7 @@ public class JigsawPuzzle : MonoBehaviour
 		if (!flgShownHintForSelfShining && Global.selfShining > 0 && Global.enabledSelfShiningForSetup && left <= Global.startSelfShiningForMainGame)
 		{
 			flgShownHintForSelfShining = true;
-			GameObject.Find("Main Camera").SendMessage("ShowHintForSelfShining", null);
+			objMainCamera.SendMessage("ShowHintForSelfShining", null);
 		}
 	}
 
@@ -320,7 +321,7 @@ public class JigsawPuzzle : MonoBehaviour
 			return;
 		}
 		Hashtable hash = EffectTable(new Vector2(Screen.width / 2, Screen.height / 2), "addScore", 0, 1, placed);
-		GameObject.Find("Main Camera").SendMessage("AddEffectForLocalScore", hash);
+		objMainCamera.SendMessage("AddEffectForLocalScore", hash);
 		EndOfMove(GetFittedScore() * placed);
 	}
 
