@@ -62,14 +62,16 @@ public class Sprite : CommonBase
 		else
 		{
 			Rect target = targetRect;
+			float settlePos = Math.Max(animeEarlyFinishForPos, SettleForPos);
+			float settleScale = Math.Max(animeEarlyFinishForScale / 100f, SettleForValue);
 			rectCurrent = new Rect(
-				Step(rectCurrent.x, target.x, animeFineness, Math.Max(animeEarlyFinishForPos, SettleForPos)),
-				Step(rectCurrent.y, target.y, animeFineness, Math.Max(animeEarlyFinishForPos, SettleForPos)),
-				Step(rectCurrent.width, target.width, animeFineness, Math.Max(animeEarlyFinishForPos, SettleForPos)),
-				Step(rectCurrent.height, target.height, animeFineness, Math.Max(animeEarlyFinishForPos, SettleForPos)));
+				Step(rectCurrent.x, target.x, animeFineness, settlePos),
+				Step(rectCurrent.y, target.y, animeFineness, settlePos),
+				Step(rectCurrent.width, target.width, animeFineness, settlePos),
+				Step(rectCurrent.height, target.height, animeFineness, settlePos));
 			valAlpha = Step(valAlpha, alphaColor, animeFinenessForAlpha, Math.Max(animeEarlyFinishForAlpha / 100f, SettleForValue));
-			valScaleWidth = Step(valScaleWidth, scaleWidth, animeFinenessForScale, Math.Max(animeEarlyFinishForScale / 100f, SettleForValue));
-			valScaleHeight = Step(valScaleHeight, scaleHeight, animeFinenessForScale, Math.Max(animeEarlyFinishForScale / 100f, SettleForValue));
+			valScaleWidth = Step(valScaleWidth, scaleWidth, animeFinenessForScale, settleScale);
+			valScaleHeight = Step(valScaleHeight, scaleHeight, animeFinenessForScale, settleScale);
 			valRot = Step(valRot, rotAngle, animeFinenessForRot, SettleForValue);
 		}
 		ResetInit();

@@ -77,7 +77,8 @@ public static class Flows
 	{
 		foreach (var piece in game.Pieces().Where(p => p.Value.In == "PiecesContainer").ToList())
 		{
-			game.Move(int.Parse(piece.Key.Substring(5)), Home(int.Parse(piece.Key.Substring(5)))).Dismiss();
+			int index = int.Parse(piece.Key.Substring(5));
+			game.Move(index, Home(index)).Dismiss();
 		}
 		return game;
 	}

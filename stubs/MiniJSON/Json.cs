@@ -9,6 +9,8 @@ namespace MiniJSON
 {
 	public static class Json
 	{
+		private static readonly JsonSerializerOptions options = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+
 		/// <summary>Returns null when the text is not JSON.</summary>
 		public static object Deserialize(string json)
 		{
@@ -27,7 +29,7 @@ namespace MiniJSON
 
 		public static string Serialize(object obj)
 		{
-			return JsonSerializer.Serialize(obj, new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping });
+			return JsonSerializer.Serialize(obj, options);
 		}
 
 		private static object Convert(JsonElement element)

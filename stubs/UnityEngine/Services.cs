@@ -117,6 +117,7 @@ namespace UnityEngine
 	/// <summary>Kept in a JSON file and written on every change, so the save survives a restart.</summary>
 	public static class PlayerPrefs
 	{
+		private static readonly JsonSerializerOptions options = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 		private static Dictionary<string, string> values;
 		private static string loadedFrom;
 
@@ -137,7 +138,7 @@ namespace UnityEngine
 
 		private static void Write()
 		{
-			File.WriteAllText(loadedFrom, JsonSerializer.Serialize(values, new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping }));
+			File.WriteAllText(loadedFrom, JsonSerializer.Serialize(values, options));
 		}
 
 		public static string GetString(string key)
