@@ -76,10 +76,10 @@ public class AdSplash : CommonObject
             // stuck.
             if (Global.nextSceneAfterAdSplash == null || Global.nextSceneAfterAdSplash.Length == 0) {
 				Debug.Log("next schene is not foundec");
-				Application.LoadLevel("SelectPuzzle");
+				Global.NextScene("SelectPuzzle");
 			}
             else {
-                Application.LoadLevel(Global.nextSceneAfterAdSplash);
+                Global.NextScene(Global.nextSceneAfterAdSplash);
 			}
 		}
 	}
