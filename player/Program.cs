@@ -2,7 +2,7 @@
 // as its scene file would (Main Camera with Camera, AudioSource, CameraFade and the scene's
 // controller; MainGame's named objects), fills the inspector's asset fields with blank
 // placeholders, runs the frames and passes the input it reads, one command a line:
-//   wait S | tap X Y | drag X1 Y1 X2 Y2 | back | pause | resume | screen | objects | quit
+//   wait S | tap X Y | drag X1 Y1 X2 Y2 | pinch X1 Y1 X2 Y2 X3 Y3 X4 Y4 | back | pause | resume | screen | objects | quit
 // Points are in the draw list's coordinates (origin top-left).
 //   dotnet run --project player -- [Scene] [--prefs FILE] [--seed N] [--pictures DIR] [--offline]
 using System;
@@ -61,6 +61,7 @@ public static class Program
 				case "wait": Frames((int)Math.Round(n[0] / Engine.FrameTime)); break;
 				case "tap": Drag(n[0], n[1], n[0], n[1], 0); break;
 				case "drag": Drag(n[0], n[1], n[2], n[3], DragFrames); break;
+				case "pinch": Pinch(n); break;
 				case "back": Engine.PressBack(); Frames(1); break;
 				case "pause": Engine.Pause(true); break;
 				case "resume": Engine.Pause(false); break;
@@ -100,6 +101,18 @@ public static class Program
 		Frames(1);
 	}
 
+	/// <summary>Two fingers press at the first two points, move together to the last two as Drag does, and let go.</summary>
+	private static void Pinch(float[] n)
+	{
+		for (int i = 0; i <= DragFrames + 1; i++)
+		{
+			float t = Math.Min(i, DragFrames) / (float)DragFrames;
+			Engine.SecondPointer(n[2] + (n[6] - n[2]) * t, n[3] + (n[7] - n[3]) * t, i <= DragFrames);
+			Engine.Pointer(n[0] + (n[4] - n[0]) * t, n[1] + (n[5] - n[1]) * t, i <= DragFrames);
+			Frames(1);
+		}
+	}
+
 	private static void Print(string title, System.Collections.Generic.IEnumerable<string> lines)
 	{
 		log.WriteLine("== " + title);
@@ -135,8 +148,9 @@ public static class Program
 		Fill(mainCamera.AddComponent(controller));
 		if (scene == "MainGame")
 		{
-			Fill(mainCamera.AddComponent<CameraPinch>()).camControl = camera;
+			// JigsawPuzzle updates first: CameraPinch reads the flag it sets while a piece is held.
 			Fill(new GameObject("Puzzle").AddComponent<JigsawPuzzle>());
+			Fill(mainCamera.AddComponent<CameraPinch>()).camControl = camera;
 			foreach (string name in MainGameObjects)
 			{
 				new GameObject(name);

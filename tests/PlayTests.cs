@@ -113,6 +113,22 @@ public class PlayTests
 		}
 	}
 
+	[Fact]
+	public void TwoFingersZoomTheBoardThenOneFingerPansItAndAHeldPiecePansItOnlyAtTheEdge()
+	{
+		using (Game game = new Game())
+		{
+			game.ToStage1().Drag(320, 300, 250, 250).Wait(1);
+			Assert.Contains("Main Camera (0, 0, -10)", game.Objects());
+			game.Do("pinch 300 300 340 340 200 200 440 440").Wait(1).Drag(504.8f, 530.4f, 400, 530.4f).Wait(1);
+			Assert.Contains("Main Camera (0, 0, -10)", game.Objects());
+			game.Drag(400, 530.4f, 635, 530.4f).Wait(1);
+			Assert.Contains("Main Camera (0.85, 0, -10)", game.Objects());
+			game.Drag(320, 300, 250, 250).Wait(1);
+			Assert.Contains("Main Camera (1.62, -1.74, -10)", game.Objects());
+		}
+	}
+
 	/// <summary>Drops a piece beside where it lies until no turn is left (8 turns for 6 pieces).</summary>
 	private static void MissUntilNoTurnLeft(Game game)
 	{

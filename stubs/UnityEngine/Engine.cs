@@ -62,6 +62,13 @@ namespace UnityEngine
 			pointerHeld = pressed;
 		}
 
+		/// <summary>Sets the second finger for the next frame, as Pointer sets the first.</summary>
+		public static void SecondPointer(float x, float y, bool pressed)
+		{
+			Input.position2 = new Vector3(x, Screen.height - y, 0);
+			Input.second = pressed;
+		}
+
 		/// <summary>The Android back key goes down in the next frame.</summary>
 		public static void PressBack()
 		{

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Text.Encodings.Web;
 using System.Text.Json;
@@ -36,18 +37,21 @@ namespace UnityEngine
 		public Vector2 position;
 	}
 
-	/// <summary>Mouse button 0, its position (origin bottom-left) and the back key; touches mirror the mouse.</summary>
+	/// <summary>
+	/// Mouse button 0, its position (origin bottom-left) and the back key; touches mirror the mouse.
+	/// A second finger, while down, is button 1 and the second touch.
+	/// </summary>
 	public static class Input
 	{
-		internal static bool held, down, up, back;
-		internal static Vector3 position;
+		internal static bool held, down, up, back, second;
+		internal static Vector3 position, position2;
 
 		public static Vector3 mousePosition { get { return position; } }
 		public static bool multiTouchEnabled { get { return true; } }
-		public static int touchCount { get { return held || up ? 1 : 0; } }
-		public static Touch[] touches { get { return touchCount == 0 ? new Touch[0] : new[] { new Touch { position = new Vector2(position.x, position.y) } }; } }
+		public static int touchCount { get { return held || up ? (second ? 2 : 1) : 0; } }
+		public static Touch[] touches { get { return new[] { position, position2 }.Take(touchCount).Select(p => new Touch { position = new Vector2(p.x, p.y) }).ToArray(); } }
 
-		public static bool GetMouseButton(int button) { return button == 0 && held; }
+		public static bool GetMouseButton(int button) { return button == 0 && held || button == 1 && second; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
 		public static bool GetKeyDown(KeyCode key) { return key == KeyCode.Escape && back; }
