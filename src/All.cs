@@ -702,7 +702,7 @@ public class ConfirmMenu : CommonBase
 			gUIStyleState.textColor = new Color(1f, 1f, 1f, 1f);
 			gUIStyle.normal = gUIStyleState;
 			gUIStyle.alignment = TextAnchor.MiddleCenter;
-			if (Global.fontForMessage != null)
+			if (Global.fontForSelect != null)
 			{
 				gUIStyle.font = Global.fontForSelect;
 			}
@@ -1026,7 +1026,7 @@ public class ConfirmMenuBuyLife : ConfirmMenu
 			gUIStyleState.textColor = new Color(1f, 1f, 1f, 1f);
 			gUIStyle.normal = gUIStyleState;
 			gUIStyle.alignment = TextAnchor.MiddleCenter;
-			if (Global.fontForMessage != null)
+			if (Global.fontForSelect != null)
 			{
 				gUIStyle.font = Global.fontForSelect;
 			}

@@ -97,7 +97,7 @@ public class CameraFade : MonoBehaviour {
 		valTargetAlpha = to;
 
 		// Clamp01 turns a negative gap into zero, so a fade out requested while alpha is already
-		// at or above the target makes no progress and never reaches its end.
+		// at or above the target makes no progress and ends on its next step.
 		valAlphaDifference = Mathf.Clamp01(valTargetAlpha - valCurrentAlpha);
 		valDirection = 1;
 
@@ -145,8 +145,8 @@ public class CameraFade : MonoBehaviour {
 		// the screen covered until loading is done.
 		if (valDirection == 1 || (valDirection == -1 && !Global.fadeInLock))
 		{
-			if (valDirection == -1 && valCurrentAlpha > valTargetAlpha ||
-				valDirection == 1 && valCurrentAlpha < valTargetAlpha)
+			if (valDirection == -1 && valCurrentAlpha >= valTargetAlpha ||
+				valDirection == 1 && valCurrentAlpha <= valTargetAlpha)
 			{
 				// Fade
 				valCurrentAlpha += valDirection * valAlphaDifference * (Time.deltaTime / valCurrentDuration);
@@ -168,8 +168,10 @@ public class CameraFade : MonoBehaviour {
 					// Reset
 					valDirection = 0;
 					// The screen is snapped to the exact target, and the zero direction stops
-					// further steps until FadeIn or FadeOut is called again.
+					// further steps until FadeIn or FadeOut is called again. The music gain
+					// follows, so a clear screen gives full volume.
 					valCurrentAlpha = valTargetAlpha;
+					valOfsVolume = 1 - valCurrentAlpha;
 
 					// 次のScreenへ
 					if (strNextScene != null)
@@ -312,6 +314,7 @@ public class CameraFade : MonoBehaviour {
 		audio.loop = true;
 		audio.Play();
 
+		valCurrentVolume = 0;
 		valAddVolume = 0.05f;
 		Debug.Log("### FadeInForBGM ###");
 	}

@@ -327,7 +327,7 @@ public class CameraPinch : MonoBehaviour {
 
 					if (orthoMode)
 					{
-						valSetScaleForOrtho2D = camera.orthographicSize;
+						valSetScaleForOrtho2D = camControl.orthographicSize;
 					}
 				}
 

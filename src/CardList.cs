@@ -298,6 +298,7 @@ public class CardList : CommonBase
 			vecTouchPos = Input.mousePosition;
 			flgTouchLock = false;
 			valOffsetPosX = offsetPosX;
+			startFlickTime = Time.realtimeSinceStartup;
 		}
 		
 		if (!flgTouchLock) {
@@ -322,9 +323,8 @@ public class CardList : CommonBase
 						Vector3 vecDif2 = vecTouchPosBack - Input.mousePosition;
 						float curTime = Time.realtimeSinceStartup;
 						float dist = Mathf.Abs(vecDif.x);
-						// The velocity is in pixels per second measured from startFlickTime. That
-						// time is only reset while selectLocked, so an unlocked list measures from
-						// its last locked frame.
+						// The velocity is in pixels per second measured from startFlickTime, the
+						// press (or the last locked frame).
 						float velocity =  dist / (curTime - startFlickTime);
 						const float vel = 20.0f;
 						const float vel2 = 3.0f;
@@ -336,9 +336,9 @@ public class CardList : CommonBase
 							|| Mathf.Abs(vecDif2.x) > Screen.width / 30.0f) 
 						{	
 							if (vecDif.x > 0) {
-								// This computes the last page index. The +0.9 rounds a partial
-								// page up: 7 cards with 4 per page gives (int)(1.75+0.9) - 1 = 1.
-								if( selectIndex < (int)((float)Count / (clusterWidth * clusterHeight) + 0.9f) - 1 ){
+								// This computes the last page index, a partial page counted: 7
+								// cards with 4 per page gives 6 / 4 = 1, 13 with 12 gives 1.
+								if( selectIndex < (Count - 1) / (clusterWidth * clusterHeight) ){
 									selectIndex ++;
 									// flgTouchLock ignores the rest of this touch until the next
 									// press, so one swipe turns at most one page.

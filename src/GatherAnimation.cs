@@ -15,6 +15,7 @@ public class GatherAnimation
 
 	private System.Collections.Hashtable hashList = new System.Collections.Hashtable();
 	private bool flgStocking;
+	private int valIndexNext;
 
 	//******************************/
 	// publich method.
@@ -60,9 +61,8 @@ public class GatherAnimation
 	{
 		Debug.LogError("GatherAnimObj-- Add:"+fineness+":"+late);
 		GatherAnimObj obj = new GatherAnimObj();
-		// The key is the current count, so adding after a removal can reuse a live key, and
-		// Hashtable.Add then throws.
-		obj.index = hashList.Count;
+		// Each piece gets a key of its own, so adding after a removal reuses no live key.
+		obj.index = valIndexNext++;
 		obj.Set(objectParent,
 		        objectAttach,
 		        puzzleContainer,

@@ -378,7 +378,7 @@ public class Help : CommonObject
 			float endposy = btnArrowRight.rect.y + btnArrowRight.rect.height;
 			float height  = endposy - posy;
 			// SetPageSkip is called with a dot's index so that a tapped dot jumps to that card.
-			pageIndex = new TenTenTen( new Rect(Screen.width / 2 - width / 2, posy ,width, height), valItemMax, SetPageSkip, 40);
+			pageIndex = new TenTenTen( new Rect(Screen.width / 2 - width / 2, posy ,width, height), cardList.Count, SetPageSkip, 40);
 		}
 		
 		if( pageIndex != null ) {

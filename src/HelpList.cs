@@ -150,9 +150,8 @@ public class	HelpList : CommonBase
 		    		// last frame.
 		    		if (Mathf.Abs(move.x) > Screen.width / 3 || Mathf.Abs(backMove.x) > Screen.width / 30) {
 			    		if (move.x > 0) {
-			    			// With a 1x1 cluster this bound is Count; the selectIndex setter still
-			    			// clamps to the last card.
-			    			if (selectIndex < this.Count / (clusterWidth * clusterHeight)) {
+			    			// The last page's index: with a 1x1 cluster the last card's.
+			    			if (selectIndex < (this.Count - 1) / (clusterWidth * clusterHeight)) {
 				    			selectIndex++;
 				    			flgTouchLock = true;
 				    			if (delegatePageChangeFunc != null) {

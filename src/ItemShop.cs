@@ -346,7 +346,7 @@ public class ItemShop : CommonBase
                     {
                         if (vecOfs.x > 0f)
                         {
-                            if (selectPage < Count)
+                            if (selectPage < Count - 1)
                             {
                                 selectPage++;
                                 flgTouchLock = true;

@@ -707,8 +707,8 @@ public class MainGame : CommonObject
 
 		if( wallpaperObjects.Count > 0 )
 		{
-			// Random.value can return 1.0, which would index one past the end of the list.
-			objectWallpaper = wallpaperObjects[(int)(Random.value * wallpaperObjects.Count)] as GameObject;
+			// Random.value can return 1.0; the modulo keeps that within the list.
+			objectWallpaper = wallpaperObjects[(int)(Random.value * wallpaperObjects.Count) % wallpaperObjects.Count] as GameObject;
 			objectWallpaper.SetActive(true);
 		}
 
@@ -3199,9 +3199,9 @@ public class MainGame : CommonObject
 				valAlarmRoomLightCnt = 0.0f;
 			}
 
-			// The red pulse cycles about every 3.1 seconds (2π × 0.5). Channels above 1 are
-			// clamped, so the light mostly saturates at full value.
-			float r = ((2.0f - (Mathf.Cos(valAlarmRoomLightCnt) * 0.5f)) + valAlarmLightBright);
+			// The red pulse cycles about every 3.1 seconds (2π × 0.5), from the room brightness up
+			// to one above it and back. Channels above 1 are clamped.
+			float r = (((1.0f - Mathf.Cos(valAlarmRoomLightCnt)) * 0.5f) + valAlarmLightBright);
 			float g = r * (253.0f / 255.0f);
 			float b = r * (86.0f / 255.0f);
 			float a = r * 0.8156863f;

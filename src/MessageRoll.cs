@@ -77,7 +77,7 @@ public class MessageRoll : CommonBase {
 		sprite.rect = new Rect(rect.x + rect.width, rect.y, 
 								sizeWidth*2, sizeHeight*2);
 		sprite.offsetPosX = valOfsX;
-		// The id equals the list position, which Calc uses to find the following sprite when
+		// The id equals the list position, which Calc uses to find the sprite before it when
 		// wrapping.
 		sprite.id = arrayList.Count;
 		
@@ -110,15 +110,15 @@ public class MessageRoll : CommonBase {
 			// left.
 			if(sprite.offsetPosX <= -(rect.width + sprite.rect.width/2)) {
 				
-				int idNext = sprite.id + 1;
+				int idNext = sprite.id + arrayList.Count - 1;
 
-				// The last sprite wraps to index 0, so the list behaves as a ring.
+				// The first sprite wraps to the last index, so the list behaves as a ring.
 				idNext = idNext % arrayList.Count;
 				
 				Sprite spriteNext = (Sprite)arrayList[idNext];
 				
-				// Placed relative to the next sprite in the ring, using half that sprite's rect
-				// width plus the spacing.
+				// Placed behind the one before it in the ring, the last of the row, using half
+				// that sprite's rect width plus the spacing.
 				sprite.offsetPosX = spriteNext.offsetPosX + spriteNext.rect.width/2 + valSizeSpace;
 			}
 			

@@ -56,10 +56,6 @@ public static class ResList_Title {
 	// 選択肢ボタン画像パス
 	public static string Path_SelBtn_Normal = "Texture/Common/ConfirmMenu/00dialog_short_n";
 	public static string Path_SelBtn_Select = "Texture/Common/ConfirmMenu/00dialog_short_f";
-	/// <summary>
-	/// Width is 3 while the matching shop button is 174 wide with the same textures; callers read
-	/// this value as given.
-	/// </summary>
-	public static float  Path_SelBtn_Select_w = 3f;
+	public static float  Path_SelBtn_Select_w = 174f;
 	public static float  Path_SelBtn_Select_h = 70f;
 }

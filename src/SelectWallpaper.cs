@@ -145,6 +145,7 @@ public class SelectWallpaper : CommonObject
         DispBG();
 
         DispArrow();
+        DispAd();
         DispTenTenTen();
         DispFooterButtons();
         DispCards();
@@ -309,7 +310,7 @@ public class SelectWallpaper : CommonObject
             // open, so a dialog cannot be stacked over another.
             cardList.selectLocked = (btnFooter.IsPush() || btnArrowLeft.IsPush() || btnArrowRight.IsPush()
                                    || flgShowConfirmForSelectChange || flgShowConfirmForExit
-                                   || flgShowConfirmForBack || flgShowConfirmForSaved || flgShowConfirmForNotSaved) ? true : false;
+                                   || flgShowConfirmForBack || flgShowConfirmForSaved || flgShowConfirmForNotSaved || flgShowConfirmForSaving) ? true : false;
             cardList.Disp();
         }
 

@@ -81,7 +81,7 @@ public class SetupSelect : CommonBase
 
     public void SelectItem(int index)
     {
-        var type = (GL_SETUP_STATE_TYPE)index;
+        var type = (GL_SETUP_STATE_TYPE)int.Parse((string)SetupInfo.GetInfo(index)["itemTypeNo"]);
         bool state = (GetState(type) == true ? false : true);
         SetState(type, state);
 

@@ -353,7 +353,6 @@ public class ShopForAndroid : CommonObject {
 			btnFooter.selectLocked = _sld;
 			
 			btnFooter.btnLeft.alphaColor = 1;
-			btnFooter.selectLocked = false;
 			
 			btnFooter.Disp();
 			

@@ -222,7 +222,6 @@ public class ShopForAppStore : CommonObject
             if (this.itemShop != null)
             {
                 this.btnFooter.btnLeft.alphaColor = 1f;
-                this.btnFooter.selectLocked = false;
             }
             else
             {

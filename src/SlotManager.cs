@@ -108,15 +108,14 @@ public class SlotLine : CommonBase
 		arrayList.Add(slot);
 	}
 
-	/// <summary>
-	/// This overload leaves index, ratio and ratioEx at their defaults, so symbols added here have
-	/// ratioEx 0 and are skipped by GetNextPattern.
-	/// </summary>
 	public void Add(string resName, Rect rect, float ratio, float ratioEx)
 	{
 		SlotObj slot = new SlotObj();
+		slot.index = this.arrayList.Count;
 		slot.sprBody = new Sprite(resName);
 		slot.sprBody.rect = rect;
+		slot.ratio = ratio;
+		slot.ratioEx = ratioEx;
 
 		this.arrayList.Add(slot);
 	}
@@ -183,7 +182,7 @@ public class SlotLine : CommonBase
 				ratioTotal = 0f;
 
 				foreach(SlotObj slot in arrayList){
-					if(slot.ratioEx == 0f ) continue;
+					if(slot.index == 0 ) continue;
 					ratioTotal += slot.ratioEx;
 					Debug.Log ("GetNextPattern - No:" + this.index + " ratioEx:" + slot.ratioEx +" ratioTarget:"+ratioTarget+" ratioTotalBack:"+ratioTotalBack+" ratioTotal:"+ratioTotal);
 
@@ -212,9 +211,8 @@ public class SlotLine : CommonBase
 		ratioTotal = 0f;
 		foreach(SlotObj slot in arrayList)
 		{
-			// Symbols with ratioEx 0 (including the spinning image) are skipped here as well, so
-			// they are never counted in the normal draw.
-			if( slot.ratioEx == 0f )
+			// The spinning image is skipped; a symbol with ratio 0 is counted but never drawn.
+			if( slot.index == 0 )
 				continue;
 	
 			ratioTotal += slot.ratio;

@@ -107,6 +107,8 @@ public class Privilege : CommonObject
 	// グローバル変数
 	private FooterButtons btnFooter;
 	private AdLIne adLine = null;
+	private string strTextField1 = "";
+	private string strTextField2 = "";
 
     private Sprite sprBG = null;
 
@@ -177,7 +179,7 @@ public class Privilege : CommonObject
 		style.alignment = TextAnchor.MiddleLeft;
 		
 		rect = new Rect(toffseX+offseX, toffseY+offseY, twidth, theight);
-		GUI.TextField(rect, "", style);
+		strTextField1 = GUI.TextField(rect, strTextField1, style);
 
 		twidth = 280 * width;
 		theight = 40f * height;
@@ -187,7 +189,7 @@ public class Privilege : CommonObject
 		offseY = 120f * height;
 
 		rect = new Rect(toffseX+offseX, toffseY+offseY, twidth, theight);
-		GUI.TextField(rect, "", style);
+		strTextField2 = GUI.TextField(rect, strTextField2, style);
 	}
 
 	void DispBG()

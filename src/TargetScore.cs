@@ -29,6 +29,9 @@ public class TargetScore : CommonBase {
     // 数字の数
     private int valNumberColumn = 7;
 
+    // The target score, also while the digit component does not exist yet.
+    private long valScore;
+
     #region public
     // コンストラクタ
     public TargetScore(UnityEngine.Rect frame) {
@@ -65,6 +68,7 @@ public class TargetScore : CommonBase {
                                                 valNumberWidth, valNumberHeight, rectNumberFrame,
                                                 false);
             numberString.paddingForZero = false;    // ゼロ桁詰めをしない
+            numberString.number = valScore;
             numberString.animeFinenessForScroll = 5;// 回転速度
         } else {
             // The frame that creates the component draws nothing; drawing begins on the second
@@ -92,14 +96,14 @@ public class TargetScore : CommonBase {
     // ターゲットスコア値
     public long scoreValue {
         set {
-            // A score set before the first Disp is dropped, because the digit component does not
-            // exist yet.
+            // A score set before the first Disp is kept and handed on when the digit component is
+            // created.
+            valScore = value;
             if (numberString != null) {
                 numberString.number = value;
             }
         }
-        // Reads 0 until the first Disp has created the component.
-        get { return (numberString != null) ? numberString.number : 0; }
+        get { return valScore; }
     }
 
     // 表示領域

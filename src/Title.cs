@@ -429,7 +429,7 @@ public class Title : CommonObject
 
                 shiftModeButtonAxisY = 0.008f;
 
-                if (rnd != 0)
+                if (rnd != 0 || Global.hideAds)
                 {
                     ListButtonTools.AddListButtonInfo(buttonList, new Rect(ofsX, ofsY + moveY, w, h), texBtnContinueNormal, texBtnContinueHighlight, texBtnContinueHighlight, texBtnContinueNormal, shiftModeButtonAxisY, "MainGame");
                 }

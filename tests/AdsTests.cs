@@ -32,7 +32,7 @@ public class AdsTests
 			Assert.Contains("[ad] full-screen ad shown", game.Log);
 			game.Wait(4);
 			Assert.Equal("SelectPuzzle", game.LastScene());
-			game.Tap("texBtnRightNormal").Wait(3).Back().Wait(1).Tap("OK").Wait(4);
+			game.Tap("texBtnRightNormal").Wait(4).Back().Wait(1).Tap("OK").Wait(4);
 			Assert.Equal("SelectPuzzle", game.LastScene());
 			Assert.Single(game.Log.Split('\n'), l => l.StartsWith("[ad] full-screen ad shown"));
 		}

@@ -48,6 +48,12 @@ public class ItemsTests
 			// Pieces move again while scramble mode runs.
 			game.Dismiss().Move(0, Flows.Home(0));
 			Assert.Equal(("PuzzleContainer", "1"), (game.Pieces()["Piece0"].In, game.Saved("gameMovePiece", 1, "ScrambleMode")));
+			// The thirtieth move ends scramble mode; once the room is lit again the item starts another alarm.
+			game.Call("SaveManager", "BuyItem", 4, 1);
+			game.Call("Global", "set_localMovePiece", 29L);
+			game.Move(1, Flows.Home(1)).Dismiss().Wait(6);
+			UseItem(game).Wait(1);
+			Assert.Contains(game.Screen(), d => d.Texture == "Texture/MainGame/03main_scr_01");
 		}
 		using (Game game = new Game(null, "--seed", "7"))
 		{

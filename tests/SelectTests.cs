@@ -79,6 +79,9 @@ public class SelectTests
 			Assert.Contains(screen, d => d.Texture == "Texture/Common/Number/02choose_life_heart03");
 			// 7 minutes a life at level 1: the next one comes in 06:xx.
 			Assert.Equal(new[] { "0", "6" }, screen.Where(d => d.Texture.StartsWith("Texture/Common/Number/02number_life_")).OrderBy(d => d.X).Take(2).Select(d => d.Texture.Substring(36)));
+			// The first message, scrolled out, goes on behind the last one.
+			List<float> x = game.Wait(4).Screen().Where(d => d.Y == 720 && d.W == 840).Select(d => d.X).OrderBy(v => v).ToList();
+			Assert.All(x.Zip(x.Skip(1), (a, b) => b - a), gap => Assert.True(gap >= 420, "messages overlap: " + string.Join(", ", x)));
 		}
 	}
 
@@ -91,6 +94,12 @@ public class SelectTests
 			Assert.Equal("ShopForAndroid", game.LastScene());
 			game.Back().Wait(1).Tap("OK").Wait(4).Back().Wait(1).Tap("OK").Wait(4);
 			Assert.Equal(new[] { "ShopForAndroid", "SelectPuzzle", "Title" }, game.Log.Split('\n').Where(l => l.StartsWith("== scene ")).Select(l => l.Substring(9).Trim()).TakeLast(3));
+		}
+		using (Game game = new Game())
+		{
+			// The footer taken while the screen is still covered, as it opens.
+			game.ToTitle().Tap("texBtnStartNormal").Wait(1.5).Tap("texBtnRightNormal").Wait(6);
+			Assert.Equal("ShopForAndroid", game.LastScene());
 		}
 	}
 

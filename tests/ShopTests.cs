@@ -127,6 +127,9 @@ public class ShopTests
 			Buy(NextPage(NextPage(game)), "追加パズル１").Tap("OK").Wait(1);
 			game.Tap("texBtnLeftNormal").Wait(1).Tap("OK").Wait(4);
 			Assert.Equal(2, game.Call("SaveManager", "GetItemCount", 5));
+			// While the shop is being left, restore no longer answers.
+			game.Tap("OK").Wait(1).Back().Wait(1).Tap("OK").Tap("texBtnLeftNormal");
+			Assert.False(Says(game, "リストアしますか"));
 		}
 	}
 

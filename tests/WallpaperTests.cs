@@ -25,6 +25,10 @@ public class WallpaperTests
 			Assert.Equal(9, game.Screen().Count(d => d.Texture == "Texture/Common/Card/05wall_pic_n" && d.X >= 0 && d.X < 640));
 			game.Drag(100, 400, 560, 400).Wait(2);
 			Assert.Contains(game.Screen(), d => d.Texture == Card1 && d.X >= 0 && d.X < 640);
+			// The page dots under the cards: the second one turns to the second page.
+			Game.Drawn dot = game.Screen().Where(d => d.Texture.StartsWith("Texture/Help/08help_page")).OrderBy(d => d.X).ElementAt(1);
+			game.Tap(dot.X + dot.W / 2, dot.Y + dot.H / 2).Wait(2);
+			Assert.Equal(9, game.Screen().Count(d => d.Texture == "Texture/Common/Card/05wall_pic_n" && d.X >= 0 && d.X < 640));
 		}
 	}
 
