@@ -211,7 +211,7 @@ public class SlotLine : CommonBase
 		ratioTotal = 0f;
 		foreach(SlotObj slot in arrayList)
 		{
-			// The spinning image is skipped; a symbol with ratio 0 is counted but never drawn.
+			// The spinning image is skipped; a symbol with ratio 0 keeps its number but is never picked.
 			if( slot.index == 0 )
 				continue;
 	
