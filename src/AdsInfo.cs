@@ -38,10 +38,10 @@ public static class AdsInfo
         
         foreach (Hashtable data in csvBase.arrayTables)
         {
-            var tmp = data["id"] as string;
+            var idText = data["id"] as string;
             // Every row needs a numeric id, because int.Parse throws on a missing or non-numeric
             // id. The first match wins, and null is returned when there is no match.
-            if (int.Parse(tmp) == index)
+            if (int.Parse(idText) == index)
             {
                 return data;
             }

@@ -28,12 +28,12 @@ public static class GameBalance
 	/// </summary>
 	private static int CountString(string strInput, string strFind)
 	{
-		int num = 0;
-		for (int num2 = strInput.IndexOf(strFind); num2 > -1; num2 = strInput.IndexOf(strFind, num2 + 1))
+		int count = 0;
+		for (int index = strInput.IndexOf(strFind); index > -1; index = strInput.IndexOf(strFind, index + 1))
 		{
-			num++;
+			count++;
 		}
-		return num;
+		return count;
 	}
 
 	public static Hashtable GetInfo(int stage, int stageGroup, int version = 0)
@@ -44,22 +44,19 @@ public static class GameBalance
 		{
 			GameBalance.Init(version);
 		}
-		Hashtable result;
 		foreach (Hashtable hashtable in GameBalance.csvBase.arrayTables)
 		{
-			string s = hashtable["stage"] as string;
+			string stageText = hashtable["stage"] as string;
 			// Rows are keyed as stage + group * 100: stage 5 of group 2 is row "205". Stages of
 			// 100 or more would collide with the next group.
-			int num = stage + stageGroup * 100;
+			int key = stage + stageGroup * 100;
 			// int.Parse throws on an empty or non-numeric stage cell; no row is skipped.
-			if (int.Parse(s) == num)
+			if (int.Parse(stageText) == key)
 			{
-				result = hashtable;
-				return result;
+				return hashtable;
 			}
 		}
-		result = null;
-		return result;
+		return null;
 	}
 
 	public static Hashtable GetInfoFromLevel(int label, int stageGroup, int version = 0)
@@ -70,17 +67,17 @@ public static class GameBalance
 		}
 		foreach (Hashtable hashtable in GameBalance.csvBase.arrayTables)
 		{
-			string s = hashtable["stage"] as string;
-			int num = int.Parse(s);
-			int num2 = stageGroup * 100;
+			string stageText = hashtable["stage"] as string;
+			int rowStage = int.Parse(stageText);
+			int groupStart = stageGroup * 100;
 			// A group owns the range [group * 100, group * 100 + 100): group 3 covers 300 to 399.
-			if (num >= num2)
+			if (rowStage >= groupStart)
 			{
-				if (num < num2 + 100)
+				if (rowStage < groupStart + 100)
 				{
-					string s2 = hashtable["level"] as string;
-					int num3 = int.Parse(s2);
-					if (num3 == label)
+					string levelText = hashtable["level"] as string;
+					int rowLevel = int.Parse(levelText);
+					if (rowLevel == label)
 					{
 						return hashtable;
 					}
@@ -99,12 +96,12 @@ public static class GameBalance
 		ArrayList arrayList = new ArrayList();
 		foreach (Hashtable hashtable in GameBalance.csvBase.arrayTables)
 		{
-			string s = hashtable["stage"] as string;
-			int num = int.Parse(s);
-			int num2 = stageGroup * 100;
-			if (num >= num2)
+			string stageText = hashtable["stage"] as string;
+			int rowStage = int.Parse(stageText);
+			int groupStart = stageGroup * 100;
+			if (rowStage >= groupStart)
 			{
-				if (num < num2 + 100)
+				if (rowStage < groupStart + 100)
 				{
 					arrayList.Add(hashtable);
 				}
@@ -115,16 +112,16 @@ public static class GameBalance
 
 	public static long GetTargetScore(int stage, int stageGroup)
 	{
-		long num = -1L;
+		long targetScore = -1L;
 		// Always uses version 0, so a following call with another version forces a reload.
 		Hashtable info = GameBalance.GetInfo(stage, stageGroup, 0);
 		if (info != null)
 		{
-			string s = info["targetScore"] as string;
+			string targetScoreText = info["targetScore"] as string;
 			// Returns -1 when the stage row is absent.
-			num = long.Parse(s);
+			targetScore = long.Parse(targetScoreText);
 		}
-		return num;
+		return targetScore;
 	}
 
 	public static int GetLevelForScore(long score, int stageGroup, int version = 0)
@@ -136,24 +133,24 @@ public static class GameBalance
 		int result = 0;
 		foreach (Hashtable hashtable in GameBalance.csvBase.arrayTables)
 		{
-			string s = hashtable["stage"] as string;
-			int num = int.Parse(s);
-			int num2 = stageGroup * 100;
-			if (num >= num2)
+			string stageText = hashtable["stage"] as string;
+			int rowStage = int.Parse(stageText);
+			int groupStart = stageGroup * 100;
+			if (rowStage >= groupStart)
 			{
-				if (num < num2 + 100)
+				if (rowStage < groupStart + 100)
 				{
-					string s2 = hashtable["targetScore"] as string;
-					string s3 = hashtable["level"] as string;
+					string targetScoreText = hashtable["targetScore"] as string;
+					string levelText = hashtable["level"] as string;
 					// Assumes rows of a group are ordered by rising targetScore; returns the level
 					// of the last row whose target does not exceed the score, or 0 if even the
 					// first target is higher. Example: targets 100, 300, 600 with score 350 yield
 					// the second row's level.
-					if (long.Parse(s2) > score)
+					if (long.Parse(targetScoreText) > score)
 					{
 						return result;
 					}
-					result = int.Parse(s3);
+					result = int.Parse(levelText);
 				}
 			}
 		}
@@ -166,26 +163,26 @@ public static class GameBalance
 		{
 			GameBalance.Init(version);
 		}
-		int num = 0;
+		int count = 0;
 		foreach (Hashtable hashtable in GameBalance.csvBase.arrayTables)
 		{
-			string s = hashtable["stage"] as string;
-			int num2 = int.Parse(s);
-			int num3 = stageGroup * 100;
-			if (num2 >= num3)
+			string stageText = hashtable["stage"] as string;
+			int rowStage = int.Parse(stageText);
+			int groupStart = stageGroup * 100;
+			if (rowStage >= groupStart)
 			{
-				if (num2 < num3 + 100)
+				if (rowStage < groupStart + 100)
 				{
-					num++;
+					count++;
 				}
 			}
 		}
 		// A group never reports more than 25 stages, however many rows its range holds.
-		if (num > 25)
+		if (count > 25)
 		{
-			num = 25;
+			count = 25;
 		}
-		return num;
+		return count;
 	}
 
 	public static ArrayList GetOriginalTable(int version = 0)
@@ -228,8 +225,8 @@ public static class GameBalanceInfo
 		}
 		foreach (Hashtable hashtable in GameBalanceInfo.csvBase.arrayTables)
 		{
-			string s = hashtable["id"] as string;
-			if (int.Parse(s) == index)
+			string idText = hashtable["id"] as string;
+			if (int.Parse(idText) == index)
 			{
 				return hashtable;
 			}
@@ -272,8 +269,8 @@ public static class HelpInfo
 		}
 		foreach (Hashtable hashtable in HelpInfo.csvBase.arrayTables)
 		{
-			string s = hashtable["id"] as string;
-			if (int.Parse(s) == index)
+			string idText = hashtable["id"] as string;
+			if (int.Parse(idText) == index)
 			{
 				return hashtable;
 			}
@@ -315,8 +312,8 @@ public static class ItemInfo
 		}
 		foreach (Hashtable hashtable in ItemInfo.csvBase.arrayTables)
 		{
-			string s = hashtable["id"] as string;
-			if (int.Parse(s) == index)
+			string idText = hashtable["id"] as string;
+			if (int.Parse(idText) == index)
 			{
 				return hashtable;
 			}
@@ -343,23 +340,21 @@ public static class ItemInfo
 		{
 			return null;
 		}
-		string text = info["idString"] as string;
+		string idString = info["idString"] as string;
 		// An empty idString falls back to the index itself, giving a one-item list.
-		if (text.Length == 0)
+		if (idString.Length == 0)
 		{
-			text = index.ToString();
+			idString = index.ToString();
 		}
 		// Entries are split on '-': "3-7-9" gives three strings, kept as text.
-		string[] array = text.Split(new char[]
+		string[] ids = idString.Split(new char[]
 		{
 			'-'
 		});
 		ArrayList arrayList = new ArrayList();
-		string[] array2 = array;
-		for (int i = 0; i < array2.Length; i++)
+		foreach (string id in ids)
 		{
-			string value = array2[i];
-			arrayList.Add(value);
+			arrayList.Add(id);
 		}
 		return arrayList;
 	}
@@ -386,8 +381,8 @@ public static class ItemShopListInfo
 		}
 		foreach (Hashtable hashtable in ItemShopListInfo.csvBase.arrayTables)
 		{
-			string s = hashtable["id"] as string;
-			if (int.Parse(s) == index)
+			string idText = hashtable["id"] as string;
+			if (int.Parse(idText) == index)
 			{
 				return hashtable;
 			}
@@ -429,8 +424,8 @@ public static class MessageInfo
 		}
 		foreach (Hashtable hashtable in MessageInfo.csvBase.arrayTables)
 		{
-			string s = hashtable["id"] as string;
-			if (int.Parse(s) == index)
+			string idText = hashtable["id"] as string;
+			if (int.Parse(idText) == index)
 			{
 				return hashtable;
 			}
@@ -472,8 +467,8 @@ public static class SetupInfo
 		}
 		foreach (Hashtable hashtable in SetupInfo.csvBase.arrayTables)
 		{
-			string s = hashtable["id"] as string;
-			if (int.Parse(s) == index)
+			string idText = hashtable["id"] as string;
+			if (int.Parse(idText) == index)
 			{
 				return hashtable;
 			}
@@ -515,8 +510,8 @@ public static class SlotInfo
 		}
 		foreach (Hashtable hashtable in SlotInfo.csvBase.arrayTables)
 		{
-			string s = hashtable["id"] as string;
-			if (int.Parse(s) == index)
+			string idText = hashtable["id"] as string;
+			if (int.Parse(idText) == index)
 			{
 				return hashtable;
 			}
@@ -541,9 +536,8 @@ public static class SlotInfo
 		foreach (Hashtable hashtable in SlotInfo.csvBase.arrayTables)
 		{
 			// group must parse as an integer in every row, or the whole lookup throws.
-			string s = hashtable["group"] as string;
-			int num = int.Parse(s);
-			if (num == group)
+			string groupText = hashtable["group"] as string;
+			if (int.Parse(groupText) == group)
 			{
 				arrayList.Add(hashtable);
 			}
@@ -649,9 +643,9 @@ public class ConfirmMenu : CommonBase
 		if (textStyle == null)
 		{
 			this.styleText = new GUIStyle();
-			GUIStyleState gUIStyleState = new GUIStyleState();
-			gUIStyleState.textColor = new Color(1f, 1f, 1f, 1f);
-			this.styleText.normal = gUIStyleState;
+			GUIStyleState styleState = new GUIStyleState();
+			styleState.textColor = new Color(1f, 1f, 1f, 1f);
+			this.styleText.normal = styleState;
 			this.styleText.alignment = TextAnchor.MiddleCenter;
 			if (Global.fontForMessage != null)
 			{
@@ -697,45 +691,45 @@ public class ConfirmMenu : CommonBase
 		this.valBoundingBoxH = 0f;
 		if (textStyle == null)
 		{
-			GUIStyle gUIStyle = new GUIStyle();
-			GUIStyleState gUIStyleState = new GUIStyleState();
-			gUIStyleState.textColor = new Color(1f, 1f, 1f, 1f);
-			gUIStyle.normal = gUIStyleState;
-			gUIStyle.alignment = TextAnchor.MiddleCenter;
+			GUIStyle style = new GUIStyle();
+			GUIStyleState styleState = new GUIStyleState();
+			styleState.textColor = new Color(1f, 1f, 1f, 1f);
+			style.normal = styleState;
+			style.alignment = TextAnchor.MiddleCenter;
 			if (Global.fontForSelect != null)
 			{
-				gUIStyle.font = Global.fontForSelect;
+				style.font = Global.fontForSelect;
 			}
 			else
 			{
-				gUIStyle.fontSize = 12;
+				style.fontSize = 12;
 			}
-			customButton.textStyle = gUIStyle;
+			customButton.textStyle = style;
 		}
 		else
 		{
 			customButton.textStyle = textStyle;
 		}
 		// Index taken before the Add below, so the first button gets offset 0.
-		float num = (float)this.arrayButtons.Count;
+		float buttonIndex = this.arrayButtons.Count;
 		if (this.flgHorizontal)
 		{
 			// Horizontal layout places buttons side by side by index: with rectButton.width 80,
-			// the third button (num 2) starts 160 right of the first.
-			rect = new Rect(this.rectMain.x + this.rectButton.x + this.rectButton.width * num + this.offsetPosForWidth + ofsPos.x, this.rectMain.y + this.rectButton.y + this.offsetPosForHeight + ofsPos.y, this.rectButton.width, this.rectButton.height);
+			// the third button (buttonIndex 2) starts 160 right of the first.
+			rect = new Rect(this.rectMain.x + this.rectButton.x + this.rectButton.width * buttonIndex + this.offsetPosForWidth + ofsPos.x, this.rectMain.y + this.rectButton.y + this.offsetPosForHeight + ofsPos.y, this.rectButton.width, this.rectButton.height);
 		}
 		else
 		{
-			rect = new Rect(this.rectMain.x + this.rectButton.x + this.offsetPosForWidth + ofsPos.x, this.rectMain.y + this.rectButton.y + this.rectButton.height * num + this.offsetPosForHeight + ofsPos.y, this.rectButton.width, this.rectButton.height);
+			rect = new Rect(this.rectMain.x + this.rectButton.x + this.offsetPosForWidth + ofsPos.x, this.rectMain.y + this.rectButton.y + this.rectButton.height * buttonIndex + this.offsetPosForHeight + ofsPos.y, this.rectButton.width, this.rectButton.height);
 		}
 		customButton.rect = rect;
 		this.arrayButtons.Add(customButton);
 		// Height grows with each button: rectMain.height 200, rectButton.height 60, two buttons,
 		// offsetPosForHeight 10 gives 200 + 120 + 10 = 330.
-		float num2 = this.rectMain.height + this.rectButton.height * (float)this.arrayButtons.Count + this.offsetPosForHeight;
-		if (this.valBoundingBoxH < num2)
+		float boundingHeight = this.rectMain.height + this.rectButton.height * this.arrayButtons.Count + this.offsetPosForHeight;
+		if (this.valBoundingBoxH < boundingHeight)
 		{
-			this.valBoundingBoxH = num2;
+			this.valBoundingBoxH = boundingHeight;
 		}
 	}
 
@@ -864,7 +858,6 @@ public class ConfirmMenu : CommonBase
 
 	private void DispButtons()
 	{
-		int num = 0;
 		// Cleared every draw, so pushedForButton is true only for a frame in which some button
 		// reports a push.
 		this.flgPushedButton = false;
@@ -881,13 +874,12 @@ public class ConfirmMenu : CommonBase
 			{
 				this.flgPushedButton = true;
 			}
-			num++;
 		}
 	}
 
 	public bool IsAnime()
 	{
-		return !(this.sprMainBoard == null) && this.sprMainBoard.IsAnimeForAlpha();
+		return this.sprMainBoard != null && this.sprMainBoard.IsAnimeForAlpha();
 	}
 
 	private void DispTimeForRevival()
@@ -975,9 +967,9 @@ public class ConfirmMenuBuyLife : ConfirmMenu
 		if (textStyle == null)
 		{
 			this.styleText = new GUIStyle();
-			GUIStyleState gUIStyleState = new GUIStyleState();
-			gUIStyleState.textColor = new Color(1f, 1f, 1f, 1f);
-			this.styleText.normal = gUIStyleState;
+			GUIStyleState styleState = new GUIStyleState();
+			styleState.textColor = new Color(1f, 1f, 1f, 1f);
+			this.styleText.normal = styleState;
 			this.styleText.alignment = TextAnchor.MiddleCenter;
 			if (Global.fontForMessage != null)
 			{
@@ -1021,44 +1013,44 @@ public class ConfirmMenuBuyLife : ConfirmMenu
 		this.valBoundingBoxH = 0f;
 		if (textStyle == null)
 		{
-			GUIStyle gUIStyle = new GUIStyle();
-			GUIStyleState gUIStyleState = new GUIStyleState();
-			gUIStyleState.textColor = new Color(1f, 1f, 1f, 1f);
-			gUIStyle.normal = gUIStyleState;
-			gUIStyle.alignment = TextAnchor.MiddleCenter;
+			GUIStyle style = new GUIStyle();
+			GUIStyleState styleState = new GUIStyleState();
+			styleState.textColor = new Color(1f, 1f, 1f, 1f);
+			style.normal = styleState;
+			style.alignment = TextAnchor.MiddleCenter;
 			if (Global.fontForSelect != null)
 			{
-				gUIStyle.font = Global.fontForSelect;
+				style.font = Global.fontForSelect;
 			}
 			else
 			{
-				gUIStyle.fontSize = 12;
+				style.fontSize = 12;
 			}
-			customButton.textStyle = gUIStyle;
+			customButton.textStyle = style;
 		}
 		else
 		{
 			customButton.textStyle = textStyle;
 		}
-		float num = (float)this.arrayButtons.Count;
+		float buttonIndex = this.arrayButtons.Count;
 		if (this.flgHorizontal)
 		{
-			rect = new Rect(this.rectMain.x + this.rectButton.x + this.rectButton.width * num + this.offsetPosForWidth + ofsPos.x, this.rectMain.y + this.rectButton.y + this.offsetPosForHeight + ofsPos.y, this.rectButton.width, this.rectButton.height);
+			rect = new Rect(this.rectMain.x + this.rectButton.x + this.rectButton.width * buttonIndex + this.offsetPosForWidth + ofsPos.x, this.rectMain.y + this.rectButton.y + this.offsetPosForHeight + ofsPos.y, this.rectButton.width, this.rectButton.height);
 		}
 		else
 		{
 			// Vertical layout stacks buttons down by row: with rectButton.height 60, the third
-			// button (num 2) sits 120 below the first.
-			rect = new Rect(this.rectMain.x + this.rectButton.x + this.offsetPosForWidth + ofsPos.x, this.rectMain.y + this.rectButton.y + this.rectButton.height * num + this.offsetPosForHeight + ofsPos.y, this.rectButton.width, this.rectButton.height);
+			// button (buttonIndex 2) sits 120 below the first.
+			rect = new Rect(this.rectMain.x + this.rectButton.x + this.offsetPosForWidth + ofsPos.x, this.rectMain.y + this.rectButton.y + this.rectButton.height * buttonIndex + this.offsetPosForHeight + ofsPos.y, this.rectButton.width, this.rectButton.height);
 		}
 		customButton.rect = rect;
 		this.arrayButtons.Add(customButton);
 		// Worked example: rectMain.height 200, rectButton.height 60, three buttons,
 		// offsetPosForHeight 10 gives 200 + 180 + 10 = 390.
-		float num2 = this.rectMain.height + this.rectButton.height * (float)this.arrayButtons.Count + this.offsetPosForHeight;
-		if (this.valBoundingBoxH < num2)
+		float boundingHeight = this.rectMain.height + this.rectButton.height * this.arrayButtons.Count + this.offsetPosForHeight;
+		if (this.valBoundingBoxH < boundingHeight)
 		{
-			this.valBoundingBoxH = num2;
+			this.valBoundingBoxH = boundingHeight;
 		}
 	}
 
@@ -1200,7 +1192,6 @@ public class ConfirmMenuBuyLife : ConfirmMenu
 
 	private void DispButtons()
 	{
-		int num = 0;
 		this.flgPushedButton = false;
 		foreach (CustomButton sprite in this.arrayButtons)
 		{
@@ -1215,13 +1206,12 @@ public class ConfirmMenuBuyLife : ConfirmMenu
 			{
 				this.flgPushedButton = true;
 			}
-			num++;
 		}
 	}
 
 	public bool IsAnime()
 	{
-		return !(this.sprMainBoard == null) && this.sprMainBoard.IsAnimeForAlpha();
+		return this.sprMainBoard != null && this.sprMainBoard.IsAnimeForAlpha();
 	}
 
 	public float boundingBoxWidth
