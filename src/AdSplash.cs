@@ -92,8 +92,8 @@ public class AdSplash : CommonObject
 		if (sprBG == null) {
 			float ratio_width = Global.GetWidthOfScreenRatioRev();
 			float ratio_height = Global.GetHeightOfScreenRatioRev();
-			float width = (float)ResList_Title.Path_Bg_w * ratio_width;
-			float height = (float)ResList_Title.Path_Bg_h * ratio_height;
+			float width = ResList_Title.Path_Bg_w * ratio_width;
+			float height = ResList_Title.Path_Bg_h * ratio_height;
 
 			sprBG = new Sprite (ResList_Title.Path_Bg);
 			sprBG.rect = new Rect ((Screen.width-width)/2, (Screen.height-height)/2, width, height);

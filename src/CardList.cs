@@ -304,7 +304,7 @@ public class CardList : CommonBase
 		if (!flgTouchLock) {
 			// Mouse y counts up from the bottom, while rect.y counts down from the top, so the
 			// value is flipped before testing the band.
-			float ty = (float)Screen.height - vecTouchPos.y;
+			float ty = Screen.height - vecTouchPos.y;
 			float hh = boundingBoxHeight / 2.0f;
 			if (Input.GetMouseButton(0)) {
 				if( ty >= rect.y - hh ){

@@ -47,11 +47,11 @@ public class EffectGlitterObj : CommonBase
 		float scaleH = Global.GetHeightOfScreenRatio(true); 
 		// The base size is 128×128, or 104×48 for PATTERN3, scaled per axis by the screen ratio.
 		// For example, a ratio of 0.5 gives 64×64.
-		float width = (float)128 * scaleW;
-		float height = (float)128 * scaleH;
+		float width = 128 * scaleW;
+		float height = 128 * scaleH;
 		if (imageType == EFF_GLITTER_IMAGE_TYPE.PATTERN3) {
-			width = (float)104 * scaleW;
-			height = (float)48 * scaleH;
+			width = 104 * scaleW;
+			height = 48 * scaleH;
 		}
 
 		sprBody = new Sprite(spriteMainPath);
@@ -62,9 +62,9 @@ public class EffectGlitterObj : CommonBase
 			posEmit.y - (height / 2.0f),
 			width, height);
 		// The start angle is random in 0 to 90 degrees. Spin is 5 to 25 per frame, added in Disp.
-		sprBody.rotAngle = (float)UnityEngine.Random.value * (float)90.0f;
+		sprBody.rotAngle = UnityEngine.Random.value * 90.0f;
 
-		valRotAdd = (float)5.0f + UnityEngine.Random.value * (float)20.0f;
+		valRotAdd = 5.0f + UnityEngine.Random.value * 20.0f;
 
 		// The start angle is random in [0, 2π). The step is 0.05 to 0.15 radians per frame,
 		// negated for even indexes so that neighbouring particles spiral in opposite directions.
@@ -84,13 +84,13 @@ public class EffectGlitterObj : CommonBase
 		case EFF_GLITTER_PROC_TYPE.TYPE1_INIT:
 			// The offset is random in [-30, 30] on each axis. For example, a random value of 0.25
 			// gives 30 - 15 = 15.
-			sprBody.offsetPosX = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.offsetPosY = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.animeFineness = valType1InitFinness + (float)(5.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = valType1InitFinness + (float)(5.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = valType1InitFinness + (float)(5.0f * UnityEngine.Random.value);
+			sprBody.offsetPosX = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.offsetPosY = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.animeFineness = valType1InitFinness + (5.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = valType1InitFinness + (5.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = valType1InitFinness + (5.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 0.0f;
-			sprBody.scaleWidth = 0.5f + (float)UnityEngine.Random.value * 2.5f;
+			sprBody.scaleWidth = 0.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
 			// Larger particles get a higher depth. For example, a scale of 2.3 gives 100 + 23 =
 			// 123. The scale range of 0.5 to 3.0 gives depths of 105 to 130.
@@ -106,11 +106,11 @@ public class EffectGlitterObj : CommonBase
 			}
 			sprBody.offsetPosX = 0.0f;
 			sprBody.offsetPosY = 0.0f;
-			sprBody.animeFineness = valType1Action1Finness + (float)(2.5f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = valType1Action1Finness + (float)(2.5f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = valType1Action1Finness + (float)(2.5f * UnityEngine.Random.value);
+			sprBody.animeFineness = valType1Action1Finness + (2.5f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = valType1Action1Finness + (2.5f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = valType1Action1Finness + (2.5f * UnityEngine.Random.value);
 			sprBody.alphaColor = 1.0f;
-			sprBody.scaleWidth = 0.5f + (float)UnityEngine.Random.value * 1.0f;
+			sprBody.scaleWidth = 0.5f + UnityEngine.Random.value * 1.0f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
 			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
 			sprBody.animeEarlyFinishForPos = 10.0f;
@@ -129,13 +129,13 @@ public class EffectGlitterObj : CommonBase
 			if(sprBody.IsAnimeForPos() == true) {
 				break;
 			}
-			sprBody.offsetPosX = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.offsetPosY = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.animeFineness = valType1Action2Finness + (float)(10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = valType1Action2Finness + (float)(10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = valType1Action2Finness + (float)(10.0f * UnityEngine.Random.value);
+			sprBody.offsetPosX = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.offsetPosY = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.animeFineness = valType1Action2Finness + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = valType1Action2Finness + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = valType1Action2Finness + (10.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 0.0f;
-			sprBody.scaleWidth = 0.5f + (float)UnityEngine.Random.value * 2.5f;
+			sprBody.scaleWidth = 0.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
 			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE1_ACTION3;
@@ -165,8 +165,8 @@ public class EffectGlitterObj : CommonBase
 			}
 			sprBody.offsetPosX = 0.0f;
 			sprBody.offsetPosY = 0.0f;
-			sprBody.animeFineness = 20.0f + (float)(5.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = 20.0f + (float)(5.0f * UnityEngine.Random.value);
+			sprBody.animeFineness = 20.0f + (5.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = 20.0f + (5.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 1.0f;
 			sprBody.animeEarlyFinishForPos = 10.0f;
 			sprBody.ResetAnimeForScale();
@@ -183,13 +183,13 @@ public class EffectGlitterObj : CommonBase
 			// TYPE2, TYPE3 and TYPE4 add the score themselves, once, when movement ends. TYPE1
 			// adds nothing and only passes valAddScore to the callback.
 			Global.localScore += valAddScore;
-			sprBody.offsetPosX = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.offsetPosY = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.animeFineness = 5.0f + (float)(10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = 5.0f + (float)(10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = 5.0f + (float)(10.0f * UnityEngine.Random.value);
+			sprBody.offsetPosX = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.offsetPosY = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.animeFineness = 5.0f + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = 5.0f + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = 5.0f + (10.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 0.0f;
-			sprBody.scaleWidth = 0.5f + (float)UnityEngine.Random.value * 2.5f;
+			sprBody.scaleWidth = 0.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
 			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE2_ACTION3;
@@ -207,7 +207,7 @@ public class EffectGlitterObj : CommonBase
 			break;
 
 		case EFF_GLITTER_PROC_TYPE.TYPE3_INIT:
-			sprBody.animeFinenessForAlpha = 3.0f + (float)(1.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = 3.0f + (1.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 0.0f;
 			// TYPE3 starts at 15 times size and later shrinks to 2 times as it moves to the
 			// target.
@@ -227,9 +227,9 @@ public class EffectGlitterObj : CommonBase
 			}
 			sprBody.offsetPosX = 0.0f;
 			sprBody.offsetPosY = 0.0f;
-			sprBody.animeFineness = 10.0f + (float)(2.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = 20.0f + (float)(2.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = 20.0f + (float)(2.0f * UnityEngine.Random.value);
+			sprBody.animeFineness = 10.0f + (2.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = 20.0f + (2.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = 20.0f + (2.0f * UnityEngine.Random.value);
 			sprBody.animeEarlyFinishForPos = 10.0f;
 			sprBody.scaleWidth = 2.0f;
 			sprBody.scaleHeight = 2.0f;
@@ -243,13 +243,13 @@ public class EffectGlitterObj : CommonBase
 				break;
 			}
 			Global.localScore += valAddScore;
-			sprBody.offsetPosX = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.offsetPosY = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.animeFineness = 2.0f + (float)(5.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = 2.0f + (float)(5.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = 2.0f + (float)(5.0f * UnityEngine.Random.value);
+			sprBody.offsetPosX = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.offsetPosY = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.animeFineness = 2.0f + (5.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = 2.0f + (5.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = 2.0f + (5.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 0.0f;
-			sprBody.scaleWidth = 4.5f + (float)UnityEngine.Random.value * 2.5f;
+			sprBody.scaleWidth = 4.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
 			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE3_ACTION3;
@@ -267,8 +267,8 @@ public class EffectGlitterObj : CommonBase
 			break;
 
 		case EFF_GLITTER_PROC_TYPE.TYPE4_INIT:
-			sprBody.animeFinenessForAlpha = 5.0f + (float)(10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = 5.0f + (float)(10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = 5.0f + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = 5.0f + (10.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 0.0f;
 			sprBody.scaleWidth = 1.0f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
@@ -305,13 +305,13 @@ public class EffectGlitterObj : CommonBase
 			// No IsAnimeForPos wait here: the score is added on the first frame after the spiral
 			// reaches its full radius.
 			Global.localScore += valAddScore;
-			sprBody.offsetPosX = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.offsetPosY = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.animeFineness = 5.0f + (float)(10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = 5.0f + (float)(10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = 5.0f + (float)(10.0f * UnityEngine.Random.value);
+			sprBody.offsetPosX = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.offsetPosY = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.animeFineness = 5.0f + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = 5.0f + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = 5.0f + (10.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 0.0f;
-			sprBody.scaleWidth = 8.5f + (float)UnityEngine.Random.value * 2.5f;
+			sprBody.scaleWidth = 8.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
 			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE4_ACTION3;
@@ -396,11 +396,11 @@ public class EffectLostTurnObj : EffectGlitterObj
 	{
 		switch (enumProcType) {
 		case EFF_GLITTER_PROC_TYPE.TYPE1_INIT:
-			sprBody.offsetPosX = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.offsetPosY = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.animeFineness = 5.0f + (float)(10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = 5.0f + (float)(10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = 5.0f + (float)(10.0f * UnityEngine.Random.value);
+			sprBody.offsetPosX = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.offsetPosY = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.animeFineness = 5.0f + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = 5.0f + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = 5.0f + (10.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 0.0f;
 			// scaleWidth is not set here, so the depth uses whatever scale the sprite already has.
 			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
@@ -413,9 +413,9 @@ public class EffectLostTurnObj : EffectGlitterObj
 			}
 			sprBody.offsetPosX = 0.0f;
 			sprBody.offsetPosY = 0.0f;
-			sprBody.animeFineness = 20.0f + (float)(5.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = 20.0f + (float)(5.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = 20.0f + (float)(5.0f * UnityEngine.Random.value);
+			sprBody.animeFineness = 20.0f + (5.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = 20.0f + (5.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = 20.0f + (5.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 1.0f;
 			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
 			sprBody.animeEarlyFinishForPos = 10.0f;
@@ -430,13 +430,13 @@ public class EffectLostTurnObj : EffectGlitterObj
 			if(sprBody.IsAnimeForPos() == true) {
 				break;
 			}
-			sprBody.offsetPosX = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.offsetPosY = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.animeFineness = 5.0f + (float)(10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = 5.0f + (float)(10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = 5.0f + (float)(10.0f * UnityEngine.Random.value);
+			sprBody.offsetPosX = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.offsetPosY = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.animeFineness = 5.0f + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = 5.0f + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = 5.0f + (10.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 0.0f;
-			sprBody.scaleWidth = 0.5f + (float)UnityEngine.Random.value * 2.5f;
+			sprBody.scaleWidth = 0.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
 			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE1_ACTION3;
@@ -463,8 +463,8 @@ public class EffectLostTurnObj : EffectGlitterObj
 			}
 			sprBody.offsetPosX = 0.0f;
 			sprBody.offsetPosY = 0.0f;
-			sprBody.animeFineness = 20.0f + (float)(5.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = 20.0f + (float)(5.0f * UnityEngine.Random.value);
+			sprBody.animeFineness = 20.0f + (5.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = 20.0f + (5.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 1.0f;
 			sprBody.animeEarlyFinishForPos = 10.0f;
 			sprBody.ResetAnimeForScale();
@@ -478,13 +478,13 @@ public class EffectLostTurnObj : EffectGlitterObj
 			if(sprBody.IsAnimeForPos() == true) {
 				break;
 			}
-			sprBody.offsetPosX = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.offsetPosY = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.animeFineness = 5.0f + (float)(10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = 5.0f + (float)(10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = 5.0f + (float)(10.0f * UnityEngine.Random.value);
+			sprBody.offsetPosX = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.offsetPosY = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.animeFineness = 5.0f + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = 5.0f + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = 5.0f + (10.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 0.0f;
-			sprBody.scaleWidth = 0.5f + (float)UnityEngine.Random.value * 2.5f;
+			sprBody.scaleWidth = 0.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
 			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE2_ACTION3;
@@ -556,8 +556,8 @@ public class EffectLostTurnObj : EffectGlitterObj
 			break;
 
 		case EFF_GLITTER_PROC_TYPE.TYPE4_INIT:
-			sprBody.animeFinenessForAlpha = 5.0f + (float)(10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = 5.0f + (float)(10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = 5.0f + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = 5.0f + (10.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 0.0f;
 			sprBody.scaleWidth = 1.0f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
@@ -589,13 +589,13 @@ public class EffectLostTurnObj : EffectGlitterObj
 		// Unlike the base class, this variant adds no score at the end of the spiral. valAddScore
 		// is only passed to the callback.
 		case EFF_GLITTER_PROC_TYPE.TYPE4_ACTION2:
-			sprBody.offsetPosX = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.offsetPosY = 30.0f - ((float)UnityEngine.Random.value * 60.0f);
-			sprBody.animeFineness = 5.0f + (float)(10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = 5.0f + (float)(10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = 5.0f + (float)(10.0f * UnityEngine.Random.value);
+			sprBody.offsetPosX = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.offsetPosY = 30.0f - (UnityEngine.Random.value * 60.0f);
+			sprBody.animeFineness = 5.0f + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = 5.0f + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = 5.0f + (10.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 0.0f;
-			sprBody.scaleWidth = 8.5f + (float)UnityEngine.Random.value * 2.5f;
+			sprBody.scaleWidth = 8.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
 			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE4_ACTION3;

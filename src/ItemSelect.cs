@@ -56,8 +56,8 @@ public class ItemSelect : CommonBase
 
             itemList = new ItemList();
             itemList.SetButtonList(buttonList);
-            itemList.offsetPosX = ((float)Screen.width - itemList.boundingBoxWidth) / 2f;
-            itemList.offsetPosY = ((float)Screen.height - itemList.boundingBoxHeight) / 2f + -40f * ratioHeight;
+            itemList.offsetPosX = (Screen.width - itemList.boundingBoxWidth) / 2f;
+            itemList.offsetPosY = (Screen.height - itemList.boundingBoxHeight) / 2f + -40f * ratioHeight;
         }
 
         if (sprMainBoard == null && itemList != null)

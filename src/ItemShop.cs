@@ -59,10 +59,10 @@ public class ItemShopPage : CommonBase
 
         if (valItemListOfsX == 0f)
         {
-            valItemListOfsX = ((float)Screen.width - itemList.boundingBoxWidth) / 2f + offsetPosX;
+            valItemListOfsX = (Screen.width - itemList.boundingBoxWidth) / 2f + offsetPosX;
         }
-        itemList.offsetPosX = ((float)Screen.width - itemList.boundingBoxWidth) / 2f + offsetPosX;
-        itemList.offsetPosY = ((float)Screen.height - itemList.boundingBoxHeight) / 2f + -25f * ratioHeight;
+        itemList.offsetPosX = (Screen.width - itemList.boundingBoxWidth) / 2f + offsetPosX;
+        itemList.offsetPosY = (Screen.height - itemList.boundingBoxHeight) / 2f + -25f * ratioHeight;
         itemList.ResetAnimeForPos();
 
         sprMainBoard = new Sprite(ResList_Common.Path_WhiteScreen);
@@ -243,7 +243,7 @@ public class ItemShop : CommonBase
 
         for (int i = 0, iEnd = ItemInfo.Count; i < iEnd; ++i)
         {
-            Hashtable itemInfo = (Hashtable)ItemInfo.GetInfo(i);
+            Hashtable itemInfo = ItemInfo.GetInfo(i);
             UnityEngine.Debug.Log(itemInfo["itemId"] + " ## " + itemInfo["itemIdDebug"]);
         }
     }
@@ -253,11 +253,11 @@ public class ItemShop : CommonBase
         valIndexMax = 6;
 
         ArrayList itemList = ItemManager.GetItemListWithItemKind(itemKind);
-        valPageMax = (int)((float)itemList.Count / (float)valIndexMax + 0.9f);
+        valPageMax = (int)((float)itemList.Count / valIndexMax + 0.9f);
         arrayList = new ArrayList();
         for (int i = 0; i < valPageMax; ++i)
         {
-            ItemShopPage itemListPage = new ItemShopPage(i * valIndexMax, valIndexMax, valSpace * (float)i, animeFineness, itemKind);
+            ItemShopPage itemListPage = new ItemShopPage(i * valIndexMax, valIndexMax, valSpace * i, animeFineness, itemKind);
             itemListPage.id = i;
             itemListPage.pushedCallBackFunc = pushedCallBackFunc;
             itemListPage.boughtCallBackFunc = boughtCallBackFunc;
@@ -323,7 +323,7 @@ public class ItemShop : CommonBase
 
         if (flgTouchLock == false)
         {
-            float posY = ((float)Screen.height - vecTouchPos.y);
+            float posY = (Screen.height - vecTouchPos.y);
             if (Input.GetMouseButton(0) == true)
             {
                 if (posY >= rect.y && posY <= rect.y + rect.height)
@@ -341,8 +341,8 @@ public class ItemShop : CommonBase
                     Vector3 vecOfs = vecTouchPos - Input.mousePosition;
                     Vector3 vecOfs2 = vecTouchPosBack - Input.mousePosition;
 
-                    if (Mathf.Abs(vecOfs.x) > ((float)Screen.width / 3f) ||
-                        Mathf.Abs(vecOfs2.x) > ((float)Screen.width / 30f))
+                    if (Mathf.Abs(vecOfs.x) > (Screen.width / 3f) ||
+                        Mathf.Abs(vecOfs2.x) > (Screen.width / 30f))
                     {
                         if (vecOfs.x > 0f)
                         {
@@ -443,7 +443,7 @@ public class ItemShop : CommonBase
         }
     }
 
-    public float currentOffsetPosX { get { return -(float)(valPageCurrent * valSpace); } }
+    public float currentOffsetPosX { get { return -(valPageCurrent * valSpace); } }
 
     public int selectPage { get { return valPageCurrent; } set { valPageCurrent = value; if (valPageCurrent < 0) { valPageCurrent = 0; } else if (valPageCurrent >= arrayList.Count) { valPageCurrent = arrayList.Count - 1; } offsetPosX = currentOffsetPosX; } }
     public int Count { get { return valPageMax; } }

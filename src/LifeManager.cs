@@ -298,7 +298,7 @@ public static class LifeManager {
 		} else if (level >= 7) {
 			level = level - 1;
 		}
-		return (float)(60 * 7 - (level - 1) * 10);
+		return 60 * 7 - (level - 1) * 10;
 	}
 	
 	public static IEnumerator setupTimeFromTimerServer() {

@@ -228,21 +228,21 @@ public class MainGame : CommonObject
 			// to 20 allows 1.2, below 11 allows 1.3. Adding 0.5 before the int cast rounds to
 			// nearest, so a 6x8 board at level 5 gives 48*1.3 = 62.4, plus 0.5 is 62.9, which
 			// yields 62 turns.
-			float maxCount = (float)Global.piecesH * (float)Global.piecesW;
+			float maxCount = Global.piecesH * Global.piecesW;
 			float b = maxCount * 1.1f;
 			float c = b + 0.5f;
 			maxTurnCount = (int)(c);
 		}
 		else if(stage >= 11)
 		{
-			float maxCount = (float)Global.piecesH * (float)Global.piecesW;
+			float maxCount = Global.piecesH * Global.piecesW;
 			float b = maxCount * 1.2f;
 			float c = b + 0.5f;
 			maxTurnCount = (int)(c);
 		}
 		else
 		{
-			float maxCount = (float)Global.piecesH * (float)Global.piecesW;
+			float maxCount = Global.piecesH * Global.piecesW;
 			float b = maxCount * 1.3f;
 			float c = b + 0.5f;
 			maxTurnCount = (int)(c);

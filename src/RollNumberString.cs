@@ -139,7 +139,7 @@ public class RollNumberString : CommonBase
         case ROLL_NUM_TYPE.FIGURE:
             rectTmp.width = valWidth;
             rectTmp.height = valHeight;
-			rNum.index = (int)number;
+			rNum.index = number;
         break;
         case ROLL_NUM_TYPE.HYPHEN:
             rectTmp.width = valWidth;

@@ -1116,7 +1116,7 @@ public static class SaveManager
         return -1f;
       }
       set {
-        float version = (float)value;
+        float version = value;
         Dictionary<string, object> versionTable = new Dictionary<string, object>();
         versionTable.Add("version", (version).ToString());
         SaveData(GL_SAVEDATA_TYPE.APP_VERSION, 0, versionTable);
@@ -1133,7 +1133,7 @@ public static class SaveManager
       return 0;
       }
       set {
-        long score = (long)value;
+        long score = value;
         Dictionary<string, object> scoreTable = new Dictionary<string, object>();
         scoreTable.Add("score", (score).ToString());
         SaveData(GL_SAVEDATA_TYPE.SCORE, 0, scoreTable);
@@ -1150,7 +1150,7 @@ public static class SaveManager
       return 0;
       }
       set {
-        int index = (int)value;
+        int index = value;
         Dictionary<string, object> curentIndexTable = new Dictionary<string, object>();
         curentIndexTable.Add("index", (index).ToString());
         SaveData(GL_SAVEDATA_TYPE.ADS_CURRENT_INDEX, 0, curentIndexTable);
@@ -1174,7 +1174,7 @@ public static class SaveManager
       return GL_SCENE_TYPE.TITLE;
       }
       set {
-        GL_SCENE_TYPE scene = (GL_SCENE_TYPE)value;
+        GL_SCENE_TYPE scene = value;
         int curSceneNum = (int)scene;
         Dictionary<string, object> sceneTable = new Dictionary<string, object>();
         sceneTable.Add("scene", curSceneNum.ToString());
@@ -1199,7 +1199,7 @@ public static class SaveManager
       return GL_SCENE_TYPE.TITLE;
       }
       set {
-        GL_SCENE_TYPE scene = (GL_SCENE_TYPE)value;
+        GL_SCENE_TYPE scene = value;
         int curSceneNum = (int)scene;
         Dictionary<string, object> sceneTable = new Dictionary<string, object>();
         sceneTable.Add("scene", curSceneNum.ToString());

@@ -501,7 +501,7 @@ public class SelectWallpaper : CommonObject
             // adding 0.9 and truncating; e.g. 20 cards gives 20/9+0.9 = 3.12, so 3 pages and the
             // arrow hides once selectIndex reaches 2. A count whose fraction is below 0.1 (e.g.
             // 10/9 = 1.11) is not rounded up.
-            btnArrowRight.alphaColor = (cardList.selectIndex < (int)(cardList.Count / ((float)cardList.clusterWidth * (float)cardList.clusterHeight) + 0.9f) - 1) ? 1.0f : 0.0f;
+            btnArrowRight.alphaColor = (cardList.selectIndex < (int)(cardList.Count / ((float)cardList.clusterWidth * cardList.clusterHeight) + 0.9f) - 1) ? 1.0f : 0.0f;
             btnArrowRight.posOfs = new Vector2(val, 0.0f);
             // The arrow can't be pressed while hidden, during a flick, or while any dialog is
             // open.
@@ -554,7 +554,7 @@ public class SelectWallpaper : CommonObject
             // Same rounding as the right arrow: cards divided by 9 per page plus 0.9, truncated to
             // an int when passed on. Width grows by 20 scaled pixels per page, e.g. 3.12 pages
             // gives about 62 pixels.
-            float maxPage = (float)cardList.Count / (float)(cardList.clusterWidth * cardList.clusterHeight) + 0.9f;
+            float maxPage = (float)cardList.Count / (cardList.clusterWidth * cardList.clusterHeight) + 0.9f;
             float width = 20 * ratioWidth * maxPage;
             float height = 30 * ratioHeight;
 

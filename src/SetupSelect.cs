@@ -27,7 +27,7 @@ public class SetupSelect : CommonBase
             arrayItemList = new ArrayList();
             for (int i = 0; i < SetupInfo.Count; ++i)
             {
-                Hashtable itemInfo = (Hashtable)SetupInfo.GetInfo(i);
+                Hashtable itemInfo = SetupInfo.GetInfo(i);
                 string title = (string)itemInfo["itemName"];
                 string valType = (string)itemInfo["itemTypeNo"];
                 GL_SETUP_STATE_TYPE type = (GL_SETUP_STATE_TYPE)int.Parse(valType);
@@ -44,8 +44,8 @@ public class SetupSelect : CommonBase
 
             itemList = new ItemList();
             itemList.SetButtonList(arrayItemList);
-            itemList.offsetPosX = ((float)Screen.width - itemList.boundingBoxWidth) / 2f;
-            itemList.offsetPosY = ((float)Screen.height - itemList.boundingBoxHeight) / 2f + -40f * ratioHeight;
+            itemList.offsetPosX = (Screen.width - itemList.boundingBoxWidth) / 2f;
+            itemList.offsetPosY = (Screen.height - itemList.boundingBoxHeight) / 2f + -40f * ratioHeight;
         }
 
         if (sprMainBoard == null && itemList != null)

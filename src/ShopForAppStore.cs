@@ -168,7 +168,7 @@ public class ShopForAppStore : CommonObject
             float bgWidth = this.resList.Path_Bg_w * widthOfScreenRatioRev;
             float bgHeight = this.resList.Path_Bg_h * heightOfScreenRatioRev;
             this.sprBG = new Sprite(this.resList.Path_Bg);
-            this.sprBG.rect = new Rect(((float)Screen.width - bgWidth) / 2f, ((float)Screen.height - bgHeight) / 2f, bgWidth, bgHeight);
+            this.sprBG.rect = new Rect((Screen.width - bgWidth) / 2f, (Screen.height - bgHeight) / 2f, bgWidth, bgHeight);
             this.sprBG.scaleMode = ScaleMode.StretchToFill;
         }
         if (this.sprBG != null)
@@ -189,7 +189,7 @@ public class ShopForAppStore : CommonObject
         {
             float width = this.resList.Path_Btn_ItemGet_w * base.ratioWidth;
             float height = this.resList.Path_Btn_ItemGet_h * base.ratioHeight;
-            this.btnRequestItemInfo = new CustomButton(new Rect(((float)Screen.width - width) / 2f, ((float)Screen.height - height) / 2f, width, height));
+            this.btnRequestItemInfo = new CustomButton(new Rect((Screen.width - width) / 2f, (Screen.height - height) / 2f, width, height));
             string path_Btn_ItemGet_Normal = this.resList.Path_Btn_ItemGet_Normal;
             string path_Btn_ItemGet_Select = this.resList.Path_Btn_ItemGet_Select;
             this.btnRequestItemInfo.LoadRes(path_Btn_ItemGet_Normal, path_Btn_ItemGet_Select, path_Btn_ItemGet_Select, path_Btn_ItemGet_Normal);
@@ -306,7 +306,7 @@ public class ShopForAppStore : CommonObject
             float height = this.resList.Path_Title_h * base.ratioHeight;
             float y = 60f * base.ratioHeight;
             this.sprTitle = new Sprite(this.resList.Path_Title);
-            this.sprTitle.rect = new Rect(((float)Screen.width - width) / 2f, y, width, height);
+            this.sprTitle.rect = new Rect((Screen.width - width) / 2f, y, width, height);
             this.sprTitle.scaleMode = ScaleMode.StretchToFill;
         }
         if (this.sprTitle != null)
@@ -339,8 +339,8 @@ public class ShopForAppStore : CommonObject
             float btnHeight = this.resList.Path_Confirm_Buy_SelBtn_Select_h * base.ratioHeight;
             float offsetXForText = 0f * base.ratioWidth;
             float offsetPos = menuHeight + 33f * base.ratioHeight;
-            float x = ((float)Screen.width - menuWidth) / 2f;
-            float y = ((float)Screen.height - menuHeight) / 2f - btnHeight * 1f / 2f;
+            float x = (Screen.width - menuWidth) / 2f;
+            float y = (Screen.height - menuHeight) / 2f - btnHeight * 1f / 2f;
             Rect cmRect = new Rect(x, y, menuWidth, menuHeight);
             Rect btnRect = new Rect(offsetXForText, offsetPos, btnWidth, btnHeight);
             GUIStyle style = new GUIStyle();
@@ -586,8 +586,8 @@ public class ShopForAppStore : CommonObject
             float btnHeight = this.resList.Path_SelBtn_Select_h * base.ratioHeight;
             float offsetXForText = 0f * base.ratioWidth;
             float offsetPos = menuHeight + 33f * base.ratioHeight;
-            float x = ((float)Screen.width - menuWidth) / 2f;
-            float y = ((float)Screen.height - menuHeight) / 2f - btnHeight * 1f / 2f;
+            float x = (Screen.width - menuWidth) / 2f;
+            float y = (Screen.height - menuHeight) / 2f - btnHeight * 1f / 2f;
             Rect cmRect = new Rect(x, y, menuWidth, menuHeight);
             Rect btnRect = new Rect(offsetXForText, offsetPos, btnWidth, btnHeight);
             string message = null;
@@ -672,8 +672,8 @@ public class ShopForAppStore : CommonObject
             float btnHeight = 0f * base.ratioHeight;
             float offsetXForText = 0f * base.ratioWidth;
             float offsetPos = menuHeight;
-            float x = ((float)Screen.width - menuWidth) / 2f;
-            float y = ((float)Screen.height - menuHeight) / 2f - btnHeight * 1f / 2f;
+            float x = (Screen.width - menuWidth) / 2f;
+            float y = (Screen.height - menuHeight) / 2f - btnHeight * 1f / 2f;
             Rect cmRect = new Rect(x, y, menuWidth, menuHeight);
             Rect btnRect = new Rect(offsetXForText, offsetPos, btnWidth, btnHeight);
             string message = this.resList.Message_Buying_Switch_Start;
@@ -749,8 +749,8 @@ public class ShopForAppStore : CommonObject
             float btnHeight = this.resList.Path_Confirm_Restore_SelBtn_Select_h * base.ratioHeight;
             float offsetXForText = 0f * base.ratioWidth;
             float offsetPos = menuHeight + 75f * base.ratioHeight;
-            float x = ((float)Screen.width - menuWidth) / 2f;
-            float y = ((float)Screen.height - menuHeight) / 2f - btnHeight * 1f / 2f;
+            float x = (Screen.width - menuWidth) / 2f;
+            float y = (Screen.height - menuHeight) / 2f - btnHeight * 1f / 2f;
             Rect cmRect = new Rect(x, y, menuWidth, menuHeight);
             Rect btnRect = new Rect(offsetXForText, offsetPos, btnWidth, btnHeight);
             GUIStyle style = new GUIStyle();
@@ -1003,7 +1003,7 @@ public class ShopForAppStore : CommonObject
         {
             Texture texNextNormal = Resources.Load(this.resList.Path_Arrow_BtnSel_Next_Normal) as Texture;
             Texture texNextSelect = Resources.Load(this.resList.Path_Arrow_BtnSel_Next_Select) as Texture;
-            this.btnArrowRight = new CustomButton(new Rect((float)Screen.width - 20f * base.ratioWidth - arrowWidth, arrowY, arrowWidth, arrowHeight));
+            this.btnArrowRight = new CustomButton(new Rect(Screen.width - 20f * base.ratioWidth - arrowWidth, arrowY, arrowWidth, arrowHeight));
             this.btnArrowRight.SetRes(texNextNormal, texNextSelect, texNextSelect, texNextNormal);
             this.btnArrowRight.pushedCallBackFunc = new CommonBase.CallBackFunc(this.RightArrowPushed);
             this.btnArrowRight.animeFinenessForAlpha = 20f;
@@ -1070,10 +1070,10 @@ public class ShopForAppStore : CommonObject
         }
         if (this.pageIndex == null)
         {
-            float indexWidth = 20f * base.ratioWidth * (float)this.itemShop.Count;
+            float indexWidth = 20f * base.ratioWidth * this.itemShop.Count;
             float indexHeight = 30f * base.ratioHeight;
             float y = this.btnArrowLeft.rect.y + this.btnArrowLeft.rect.height - indexHeight;
-            this.pageIndex = new TenTenTen(new Rect((float)Screen.width / 2f - indexWidth / 2f, y, indexWidth, indexHeight), this.itemShop.Count, new CommonBase.CallBackFunc(this.SetPageSkip), 40f);
+            this.pageIndex = new TenTenTen(new Rect(Screen.width / 2f - indexWidth / 2f, y, indexWidth, indexHeight), this.itemShop.Count, new CommonBase.CallBackFunc(this.SetPageSkip), 40f);
         }
         if (this.pageIndex != null)
         {
