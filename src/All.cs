@@ -49,7 +49,7 @@ public static class GameBalance
 			string stageText = hashtable["stage"] as string;
 			// Rows are keyed as stage + group * 100: stage 5 of group 2 is row "205". Stages of
 			// 100 or more would collide with the next group.
-			int key = stage + stageGroup * 100;
+			int key = stage + stageGroup * (int)GL_DEF.STAGE_GROUP_STEP;
 			// int.Parse throws on an empty or non-numeric stage cell; no row is skipped.
 			if (int.Parse(stageText) == key)
 			{
@@ -69,11 +69,11 @@ public static class GameBalance
 		{
 			string stageText = hashtable["stage"] as string;
 			int rowStage = int.Parse(stageText);
-			int groupStart = stageGroup * 100;
+			int groupStart = stageGroup * (int)GL_DEF.STAGE_GROUP_STEP;
 			// A group owns the range [group * 100, group * 100 + 100): group 3 covers 300 to 399.
 			if (rowStage >= groupStart)
 			{
-				if (rowStage < groupStart + 100)
+				if (rowStage < groupStart + (int)GL_DEF.STAGE_GROUP_STEP)
 				{
 					string levelText = hashtable["level"] as string;
 					int rowLevel = int.Parse(levelText);
@@ -98,10 +98,10 @@ public static class GameBalance
 		{
 			string stageText = hashtable["stage"] as string;
 			int rowStage = int.Parse(stageText);
-			int groupStart = stageGroup * 100;
+			int groupStart = stageGroup * (int)GL_DEF.STAGE_GROUP_STEP;
 			if (rowStage >= groupStart)
 			{
-				if (rowStage < groupStart + 100)
+				if (rowStage < groupStart + (int)GL_DEF.STAGE_GROUP_STEP)
 				{
 					arrayList.Add(hashtable);
 				}
@@ -135,10 +135,10 @@ public static class GameBalance
 		{
 			string stageText = hashtable["stage"] as string;
 			int rowStage = int.Parse(stageText);
-			int groupStart = stageGroup * 100;
+			int groupStart = stageGroup * (int)GL_DEF.STAGE_GROUP_STEP;
 			if (rowStage >= groupStart)
 			{
-				if (rowStage < groupStart + 100)
+				if (rowStage < groupStart + (int)GL_DEF.STAGE_GROUP_STEP)
 				{
 					string targetScoreText = hashtable["targetScore"] as string;
 					string levelText = hashtable["level"] as string;
@@ -168,10 +168,10 @@ public static class GameBalance
 		{
 			string stageText = hashtable["stage"] as string;
 			int rowStage = int.Parse(stageText);
-			int groupStart = stageGroup * 100;
+			int groupStart = stageGroup * (int)GL_DEF.STAGE_GROUP_STEP;
 			if (rowStage >= groupStart)
 			{
-				if (rowStage < groupStart + 100)
+				if (rowStage < groupStart + (int)GL_DEF.STAGE_GROUP_STEP)
 				{
 					count++;
 				}

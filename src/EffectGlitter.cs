@@ -68,7 +68,7 @@ public class EffectGlitterObj : CommonBase
 
 		// The start angle is random in [0, 2π). The step is 0.05 to 0.15 radians per frame,
 		// negated for even indexes so that neighbouring particles spiral in opposite directions.
-		valMoveRotCnt = UnityEngine.Random.value * 6.2831855f;
+		valMoveRotCnt = UnityEngine.Random.value * Mathf.PI * 2f;
 		valMoveRotAdd = 0.05f + UnityEngine.Random.value * 0.1f;
 		if ((index % 2) == 0) {
 			valMoveRotAdd *= -1.0f;
@@ -282,11 +282,11 @@ public class EffectGlitterObj : CommonBase
 			// Each frame the angle advances by valMoveRotAdd. The wrap keeps it in [0, 2π) for
 			// either sign of the step.
 			valMoveRotCnt += valMoveRotAdd;
-			if (valMoveRotCnt >= 6.2831855f) {
-				valMoveRotCnt -= 6.2831855f;
+			if (valMoveRotCnt >= Mathf.PI * 2f) {
+				valMoveRotCnt -= Mathf.PI * 2f;
 			}
 			if (valMoveRotCnt < 0.0f) {
-				valMoveRotCnt += 6.2831855f;
+				valMoveRotCnt += Mathf.PI * 2f;
 			}
 			sprBody.offsetPosX = Mathf.Cos(valMoveRotCnt) * valMoveRotSpace;
 			sprBody.offsetPosY = Mathf.Sin(valMoveRotCnt) * valMoveRotSpace;
@@ -569,11 +569,11 @@ public class EffectLostTurnObj : EffectGlitterObj
 
 		case EFF_GLITTER_PROC_TYPE.TYPE4_ACTION1:
 			valMoveRotCnt += valMoveRotAdd;
-			if (valMoveRotCnt >= 6.2831855f) {
-				valMoveRotCnt -= 6.2831855f;
+			if (valMoveRotCnt >= Mathf.PI * 2f) {
+				valMoveRotCnt -= Mathf.PI * 2f;
 			}
 			if (valMoveRotCnt < 0.0f) {
-				valMoveRotCnt += 6.2831855f;
+				valMoveRotCnt += Mathf.PI * 2f;
 			}
 			sprBody.offsetPosX = Mathf.Cos(valMoveRotCnt) * valMoveRotSpace;
 			sprBody.offsetPosY = Mathf.Sin(valMoveRotCnt) * valMoveRotSpace;

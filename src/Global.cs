@@ -740,7 +740,7 @@ public static class Global
 	/// </summary>
 	public static int GetStageFromStageGroup(int stageMix)
 	{
-		int groupPart = stageMix / 100 * 100;
+		int groupPart = stageMix / (int)GL_DEF.STAGE_GROUP_STEP * (int)GL_DEF.STAGE_GROUP_STEP;
 		return stageMix - groupPart;
 	}
 

@@ -100,7 +100,7 @@ public class Help : CommonObject
 		if (sprBG != null) {
 
 			// アニメーション
-			valBgCnt += Global.frameRateForAddCnt / 300;
+			valBgCnt += Global.frameRateForAddCnt / (int)GL_DEF.BG_ANIME_SPEED;
 			// Wrapping at one full sine period keeps the counter small without a jump in the
 			// curve.
 			if(valBgCnt >= Mathf.PI * 2){

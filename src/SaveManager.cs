@@ -88,7 +88,7 @@ public static class SaveManager
     /// earlier value when the card is set again.
     /// </summary>
     public static void SetCardForCardSelect(int stage, int stageGroup, string resName, string resNameEx) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.CARD, index);
       int newCount = 1;
 
@@ -118,7 +118,7 @@ public static class SaveManager
     /// non-string stored value throws.
     /// </summary>
     public static bool IsReigstCardForCardSelect(int stage, int stageGroup, string resName) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.CARD, index);
       
       if(table == null) {
@@ -133,7 +133,7 @@ public static class SaveManager
     }
 
     public static bool IsReigstCardForCardSelect(int stage, int stageGroup) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.CARD, index);
       
       if(table == null) {
@@ -147,7 +147,7 @@ public static class SaveManager
     /// Assumes a card record already exists; with none saved, table is null and the indexer throws.
     /// </summary>
     public static void ResetNewCardForCardSelect(int stage, int stageGroup) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Debug.Log("ResetNewCardForCardSelect - stage : " + index + "(" + stageGroup + ")");
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.CARD, index);
       table["new"] = "0";
@@ -155,7 +155,7 @@ public static class SaveManager
     }
     
     public static Hashtable GetCardForCardSelect(int stage, int stageGroup) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.CARD, index);
       if(table == null) {
         return null;
@@ -179,7 +179,7 @@ public static class SaveManager
     public static bool IsCardForCardSelect(int stageGroup) {
       int regCnt = 0;
       for(int stage = 1; stage <= Global.wallpaperMax; ++stage) {
-        int index = stage + (stageGroup * 100);
+        int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
         Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.CARD, index);
         if(table == null) {
           continue;
@@ -389,7 +389,7 @@ public static class SaveManager
     }
 
     public static void SavePiecesForMainGame(int stage, int stageGroup, ArrayList pieces, GameObject piecesContainer, GameObject puzzleContainer) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = new Dictionary<string, object>();
       //piece x~x
       //      y~y
@@ -409,7 +409,7 @@ public static class SaveManager
     /// positions even though false is returned.
     /// </summary>
     public static bool LoadPiecesForMainGame(int stage, int stageGroup, ArrayList pieces, GameObject piecesContainer, GameObject puzzleContainer) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.PIECES, index);
       int cnt = 0;
       if(table == null) {
@@ -426,14 +426,14 @@ public static class SaveManager
     }
 
     public static void SaveTurnCountForMainGame(int stage, int stageGroup, int turnCount) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = new Dictionary<string, object>();
       table.Add("turncount", turnCount.ToString());
       SaveData(GL_SAVEDATA_TYPE.TURN_COUNT, index, table);
     }
 
     public static bool LoadTurnCountForMainGame(int stage, int stageGroup, ref int turnCount) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.TURN_COUNT, index);
       if(table == null) {
         return false;
@@ -474,7 +474,7 @@ public static class SaveManager
     }
 
     public static void SetSaveSceneForMainGame(int stage, int stageGroup, bool enable) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_SCENE, index);
       if(table == null) {
         table = new Dictionary<string, object>();
@@ -489,7 +489,7 @@ public static class SaveManager
     }
 
     public static bool IsSaveSceneForMainGame(int stage, int stageGroup) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_SCENE, index);
       if(table == null) {
         return false;
@@ -502,7 +502,7 @@ public static class SaveManager
     }
     
     public static void SetShowCompleteImageForMainGame(int stage, int stageGroup, bool enable) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_COMPLETE_IMAGE, index);
       if(table == null) {
         table = new Dictionary<string, object>();
@@ -516,7 +516,7 @@ public static class SaveManager
     }
 
     public static bool IsShowCompleteImageForMainGame(int stage, int stageGroup) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_COMPLETE_IMAGE, index);
       if(table == null) {
         return false;
@@ -698,7 +698,7 @@ public static class SaveManager
     }
 
     public static void SetLocalScoreForMainGame(int stage, int stageGroup, long score) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_LOCAL_SCORE, index);
       if(table == null) {
         table = new Dictionary<string, object>();
@@ -709,7 +709,7 @@ public static class SaveManager
     
     //マイナスはデータ無し
     public static long GetLocalScoreForMainGame(int stage, int stageGroup) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_LOCAL_SCORE, index);
       if(table == null) {
         return -1;
@@ -722,7 +722,7 @@ public static class SaveManager
     /// Shares the GAME_MOVE_PIECE record with SetValueFromStage, whose keys sit next to "cnt".
     /// </summary>
     public static void SetMovePieceForMainGame(int stage, int stageGroup, long cnt) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_MOVE_PIECE, index);
       if(table == null) {
         table = new Dictionary<string, object>();
@@ -734,7 +734,7 @@ public static class SaveManager
     
     //マイナスはデータ無し
     public static long GetMovePieceForMainGame(int stage, int stageGroup) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_MOVE_PIECE, index);
       if(table == null) {
         return -1;
@@ -771,7 +771,7 @@ public static class SaveManager
     }
 
     public static void SetGameClearForMainGame(int stage, int stageGroup, bool clear) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_CLEAR, index);
       if(table == null) {
         table = new Dictionary<string, object>();
@@ -782,7 +782,7 @@ public static class SaveManager
     }
 
     public static bool IsGameClearForMainGame(int stage, int stageGroup) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_CLEAR, index);
       if(table == null) {
         Debug.Log("IsGameClearForMainGame - stage:" + index + " clear:false(empty)");
@@ -797,7 +797,7 @@ public static class SaveManager
     /// A new record also gets localTime "0", so a later local-time read finds the field.
     /// </summary>
     public static void SetGameRecordTimeForMainGame(int stage, int stageGroup, long recordTime) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_CLEAR_TIME, index);
       if(table == null) {
         table = new Dictionary<string, object>();
@@ -814,7 +814,7 @@ public static class SaveManager
     /// missing key.
     /// </summary>
     public static void SetGameLocalTimeForMainGame(int stage, int stageGroup, long localTime) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_CLEAR_TIME, index);
       if(table == null) {
         table = new Dictionary<string, object>();
@@ -826,7 +826,7 @@ public static class SaveManager
     }
     
     public static void SetGameRecordTimeMMSecForMainGame(int stage, int stageGroup, float recordTime) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_CLEAR_TIME, index);
       if(table == null) {
         table = new Dictionary<string, object>();
@@ -837,7 +837,7 @@ public static class SaveManager
     }
     
     public static void SetGameLocalTimeMMSecForMainGame(int stage, int stageGroup, float localTime) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_CLEAR_TIME, index);
       if(table == null) {
         table = new Dictionary<string, object>();
@@ -849,7 +849,7 @@ public static class SaveManager
     }
 
     public static long GetGameRecordTimeForMainGame(int stage, int stageGroup) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_CLEAR_TIME, index);
       if(table == null) {
         return -1;
@@ -867,7 +867,7 @@ public static class SaveManager
     /// non-positive value as read.
     /// </summary>
     public static float GetGameRecordTimeMMSecForMainGame(int stage, int stageGroup) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_CLEAR_TIME, index);
       if(table == null) {
         return -1f;
@@ -898,7 +898,7 @@ public static class SaveManager
     }
 
     public static long GetGameLocalTimeForMainGame(int stage, int stageGroup) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_CLEAR_TIME, index);
       if(table == null) {
         return 0;
@@ -914,7 +914,7 @@ public static class SaveManager
     /// returned. The value is set on the loaded table only and is never saved.
     /// </summary>
     public static float GetGameLocalTimeMMSecForMainGame(int stage, int stageGroup) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_CLEAR_TIME, index);
       if(table == null) {
         return 0f;
@@ -942,7 +942,7 @@ public static class SaveManager
     /// Despite the name, this stores addCnt as the count and does not add it to the previous value.
     /// </summary>
     public static void AddCompleteCntForMainGame(int stage, int stageGroup, int addCnt=1) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_COMPLETE_CNT, index);
       if(table == null) {
         table = new Dictionary<string, object>();
@@ -953,7 +953,7 @@ public static class SaveManager
     }
 
     public static int GetCompleteCntForMainGame(int stage, int stageGroup) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_COMPLETE_CNT, index);
       if(table == null) {
         return 0;
@@ -984,7 +984,7 @@ public static class SaveManager
 
 
     public static void SetGameBalanceVersion(int stage, int stageGroup, int version) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_BALANCE_VERSION, index);
       if(table == null) {
         table = new Dictionary<string, object>();
@@ -999,7 +999,7 @@ public static class SaveManager
     /// the newest balance version.
     /// </summary>
     public static int GetGameBalanceVersion(int stage, int stageGroup) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_BALANCE_VERSION, index);
       if(table == null) {
         //クリア時にデータが存在しなければ新規追加と判断してアップデートする
@@ -1061,7 +1061,7 @@ public static class SaveManager
     /// Shares the record with the moved-piece count, so a key of "cnt" here overwrites that count.
     /// </summary>
     public static void SetValueFromStage(int stage, int stageGroup, string key, int val) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_MOVE_PIECE, index);
       if(table == null) {
         table = new Dictionary<string, object>();
@@ -1072,7 +1072,7 @@ public static class SaveManager
     }
     
     public static int GetValueFromStage(int stage, int stageGroup, string key) {
-      int index = stage + (stageGroup * 100);
+      int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.GAME_MOVE_PIECE, index);
       if(table == null || !table.ContainsKey(key)) {
         return -1;

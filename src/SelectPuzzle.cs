@@ -248,7 +248,7 @@ public class SelectPuzzle : CommonObject {
 
             // Phase for the breathing effect. It wraps at 2π so the float never grows without
             // bound.
-            valBgCnt += Global.frameRateForAddCnt / 300f;
+            valBgCnt += Global.frameRateForAddCnt / (int)GL_DEF.BG_ANIME_SPEED;
             
             if (valBgCnt >= Mathf.PI * 2f) {
                 

@@ -181,7 +181,7 @@ public class SelectWallpaper : CommonObject
         if (sprBG != null)
         {
             // The phase wraps back to zero at 2π, which keeps the float small.
-            valBgCnt += Global.frameRateForAddCnt / 300.0f;
+            valBgCnt += Global.frameRateForAddCnt / (int)GL_DEF.BG_ANIME_SPEED;
             if (valBgCnt >= Mathf.PI * 2.0f)
             {
                 valBgCnt = 0.0f;

@@ -312,7 +312,7 @@ public class ShopForAndroid : CommonObject {
 		}
 	
 		if(sprBG != null) {
-			valBgCnt += Global.frameRateForAddCnt / 300;
+			valBgCnt += Global.frameRateForAddCnt / (int)GL_DEF.BG_ANIME_SPEED;
 			if(valBgCnt >= 2 * Mathf.PI) {
 				valBgCnt = 0f;
 			}

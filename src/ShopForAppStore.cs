@@ -173,8 +173,8 @@ public class ShopForAppStore : CommonObject
         }
         if (this.sprBG != null)
         {
-            this.valBgCnt += Global.frameRateForAddCnt / 300f;
-            if (this.valBgCnt >= 6.28318548f)
+            this.valBgCnt += Global.frameRateForAddCnt / (int)GL_DEF.BG_ANIME_SPEED;
+            if (this.valBgCnt >= Mathf.PI * 2f)
             {
                 this.valBgCnt = 0f;
             }
