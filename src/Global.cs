@@ -178,27 +178,27 @@ public static class Global
 	}
 
 	/// <summary>
-	/// Reverse of GetSceneName; the numbers here must match both the enum and the list above.
+	/// Reverse of GetSceneName; each name must map to the type it has in the list above.
 	/// </summary>
 	public static GL_SCENE_TYPE GetSceneType(string sceneName)
 	{
 		if (hashSceneType == null)
 		{
 			hashSceneType = new Hashtable();
-			hashSceneType["LogoColor"] = 0.ToString();
-			hashSceneType["LogoTalbeLia"] = 1.ToString();
-			hashSceneType["LogoValravik"] = 2.ToString();
-			hashSceneType["Title"] = 3.ToString();
-			hashSceneType["SelectPuzzle"] = 4.ToString();
-			hashSceneType["SelectWallpaper"] = 5.ToString();
-			hashSceneType["MainGame"] = 6.ToString();
-			hashSceneType[GetShopNameOfScene()] = 7.ToString();
-			hashSceneType["Help"] = 8.ToString();
-			hashSceneType["Privilege"] = 9.ToString();
-			hashSceneType["Complete"] = 10.ToString();
-			hashSceneType["Exit"] = 11.ToString();
-			hashSceneType["ExitBody"] = 12.ToString();
-			hashSceneType["AdSplash"] = 13.ToString();
+			hashSceneType["LogoColor"] = ((int)GL_SCENE_TYPE.LOGO_COLOR).ToString();
+			hashSceneType["LogoTalbeLia"] = ((int)GL_SCENE_TYPE.LOGO_TALBELIA).ToString();
+			hashSceneType["LogoValravik"] = ((int)GL_SCENE_TYPE.LOGO_VALRAVIK).ToString();
+			hashSceneType["Title"] = ((int)GL_SCENE_TYPE.TITLE).ToString();
+			hashSceneType["SelectPuzzle"] = ((int)GL_SCENE_TYPE.SEL_PUZZLE).ToString();
+			hashSceneType["SelectWallpaper"] = ((int)GL_SCENE_TYPE.SEL_WALL).ToString();
+			hashSceneType["MainGame"] = ((int)GL_SCENE_TYPE.MAIN_GAME).ToString();
+			hashSceneType[GetShopNameOfScene()] = ((int)GL_SCENE_TYPE.SHOP).ToString();
+			hashSceneType["Help"] = ((int)GL_SCENE_TYPE.HELP).ToString();
+			hashSceneType["Privilege"] = ((int)GL_SCENE_TYPE.PRIVILEGE).ToString();
+			hashSceneType["Complete"] = ((int)GL_SCENE_TYPE.COMPLETE).ToString();
+			hashSceneType["Exit"] = ((int)GL_SCENE_TYPE.EXIT).ToString();
+			hashSceneType["ExitBody"] = ((int)GL_SCENE_TYPE.EXIT_BODY).ToString();
+			hashSceneType["AdSplash"] = ((int)GL_SCENE_TYPE.AD_SPLASH).ToString();
 		}
 		Debug.Log("GetSceneType:" + sceneName + " >> " + hashSceneType[sceneName]);
 		// An unknown scene name gives a null lookup, and int.Parse then throws rather than

@@ -46,7 +46,7 @@ public class ItemSelect : CommonBase
                 string path3 = (type == GL_ITEM_TYPE.REMOVE_ADS) ? ResList_Common.Path_Use_SelBtn_DisabledForAds : ResList_Common.Path_Use_SelBtn_Disabled;
 
                 Debug.Log("# type : " + valType + " val : " + valCnt);
-                if (int.Parse(valCnt) > 0 && type != GL_ITEM_TYPE.REMOVE_ADS && (int)type < 5)
+                if (int.Parse(valCnt) > 0 && type != GL_ITEM_TYPE.REMOVE_ADS && type < GL_ITEM_TYPE.ADD_PUZZLE_1)
                 {
                     ItemListTools.AddListButtonInfo(index, buttonList, new Rect(index, x, buttonWidth, buttonHeight), title, valInfo, rectButtonSize, path1, path2, path3, SelectItem, type, false, string.Empty, 0f);
                     x += space;
@@ -88,7 +88,7 @@ public class ItemSelect : CommonBase
             {
                 bool completeImageShown = itemListInfo.itemType == GL_ITEM_TYPE.COMPLETE_IMAGE && SaveManager.IsShowCompleteImageForMainGame(Global.stage, Global.stageGroup);
                 bool scrambleOn = itemListInfo.itemType == GL_ITEM_TYPE.SCRAMBLE_MODE && Global.IsScrambleMode();
-                bool slotReached = (itemListInfo.itemType == GL_ITEM_TYPE.SLOT_777 || (int)itemListInfo.itemType == 0) && (int)Global.reachSlot != 0;
+                bool slotReached = (itemListInfo.itemType == GL_ITEM_TYPE.SLOT_777 || itemListInfo.itemType == GL_ITEM_TYPE.SLOT_BARBARBAR) && Global.reachSlot != GL_SLOT_ITEM_TYPE.NONE;
                 itemListInfo.btnBuy.disabled = completeImageShown || scrambleOn || slotReached;
             }
 

@@ -123,7 +123,7 @@ public class ItemShopPage : CommonBase
             {
                 if (Application.internetReachability == NetworkReachability.NotReachable)
                 {
-                    boughtCallBackFunc(3, GL_ITEM_USE_TYPE.CONSUMABLE, GL_ITEM_TYPE.NONE);
+                    boughtCallBackFunc((int)GL_BOUGHT_TYPE.OFFLINE, GL_ITEM_USE_TYPE.CONSUMABLE, GL_ITEM_TYPE.NONE);
                 }
                 else
                 {
@@ -147,7 +147,7 @@ public class ItemShopPage : CommonBase
                 SaveManager.BuyItem(type, val);
                 if (boughtCallBackFunc != null)
                 {
-                    boughtCallBackFunc(0, useType, type);
+                    boughtCallBackFunc((int)GL_BOUGHT_TYPE.SUCCESS, useType, type);
                 }
             }
         }

@@ -263,7 +263,7 @@ public static class SaveManager
     /// </summary>
     public static ArrayList GetItemList() {
       ArrayList itemList = new ArrayList();
-      for(int i = 0; i < 16; ++i) {
+      for(int i = 0; i < (int)GL_ITEM_TYPE.MAX; ++i) {
         Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.ITEM, i);
         if(table == null) {
           continue;
@@ -290,7 +290,7 @@ public static class SaveManager
     /// </summary>
     public static bool IsItem(GL_ITEM_USE_TYPE type) {
       int cnt = 0;
-      for(int i = 0; i < 16; ++i) {
+      for(int i = 0; i < (int)GL_ITEM_TYPE.MAX; ++i) {
         Hashtable data = ItemInfo.GetInfo(i);
         if(data == null) {
           continue;

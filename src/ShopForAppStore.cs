@@ -137,7 +137,7 @@ public class ShopForAppStore : CommonObject
     {
         if (Application.internetReachability == NetworkReachability.NotReachable)
         {
-            this.ShowConfirmMenuForBought(3, GL_ITEM_USE_TYPE.CONSUMABLE, GL_ITEM_TYPE.NONE);
+            this.ShowConfirmMenuForBought((int)GL_BOUGHT_TYPE.OFFLINE, GL_ITEM_USE_TYPE.CONSUMABLE, GL_ITEM_TYPE.NONE);
             return;
         }
         this.enumProc = SHOP_PAYMENT_PROC.GET_ITEM_INFO;
@@ -794,7 +794,7 @@ public class ShopForAppStore : CommonObject
             this.enumProc = SHOP_PAYMENT_PROC.RESTORE;
             if (Application.internetReachability == NetworkReachability.NotReachable)
             {
-                this.ShowConfirmMenuForBought(3, GL_ITEM_USE_TYPE.CONSUMABLE, GL_ITEM_TYPE.NONE);
+                this.ShowConfirmMenuForBought((int)GL_BOUGHT_TYPE.OFFLINE, GL_ITEM_USE_TYPE.CONSUMABLE, GL_ITEM_TYPE.NONE);
             }
             else
             {
@@ -958,7 +958,7 @@ public class ShopForAppStore : CommonObject
                     {
                         ItemManager.ClearPrice();
                     }
-                    this.ShowConfirmMenuForBought(7, GL_ITEM_USE_TYPE.CONSUMABLE, GL_ITEM_TYPE.NONE);
+                    this.ShowConfirmMenuForBought((int)GL_BOUGHT_TYPE.NO_ITEM_ID, GL_ITEM_USE_TYPE.CONSUMABLE, GL_ITEM_TYPE.NONE);
                 }
                 else
                 {
@@ -966,7 +966,7 @@ public class ShopForAppStore : CommonObject
                     {
                         ItemManager.ClearPrice();
                     }
-                    this.ShowConfirmMenuForBought(5, GL_ITEM_USE_TYPE.CONSUMABLE, GL_ITEM_TYPE.NONE);
+                    this.ShowConfirmMenuForBought((int)GL_BOUGHT_TYPE.RETRY, GL_ITEM_USE_TYPE.CONSUMABLE, GL_ITEM_TYPE.NONE);
                 }
                 typeRequest = ASP_REQUEST_TYPE.NONE;
                 this.flgShowConfirmForBuying = false;

@@ -178,7 +178,7 @@ public class SlotLine : CommonBase
 		if(this.index == 0 ){
 			this.slotManager.selectLastPattern = 0;
 
-			if(Global.IsScrambleMode()&&  (int)Global.reachSlot == 0){
+			if(Global.IsScrambleMode()&&  Global.reachSlot == GL_SLOT_ITEM_TYPE.NONE){
 				ratioTotal = 0f;
 
 				foreach(SlotObj slot in arrayList){
