@@ -806,7 +806,7 @@ public class ConfirmMenu : CommonBase
 				sprite.offsetPosY = this.offsetPosY;
 				// Extra images share depth 15000 with the board and buttons and are drawn after
 				// them.
-				sprite.depth = 15000L;
+				sprite.depth = (long)GL_DEPTH_LAYER_TYPE.MENU;
 				sprite.Disp();
 			}
 		}
@@ -816,7 +816,7 @@ public class ConfirmMenu : CommonBase
 			{
 				sprite2.offsetPosX = this.offsetPosX;
 				sprite2.offsetPosY = this.offsetPosY;
-				sprite2.depth = 15000L;
+				sprite2.depth = (long)GL_DEPTH_LAYER_TYPE.MENU;
 				sprite2.Disp();
 			}
 		}
@@ -847,7 +847,7 @@ public class ConfirmMenu : CommonBase
 			}
 			if (this.sprMainBoard != null)
 			{
-				this.sprMainBoard.depth = 15000L;
+				this.sprMainBoard.depth = (long)GL_DEPTH_LAYER_TYPE.MENU;
 				this.sprMainBoard.offsetPosX = this.offsetPosX;
 				this.sprMainBoard.offsetPosY = this.offsetPosY;
 				this.sprMainBoard.text = base.text;
@@ -865,7 +865,7 @@ public class ConfirmMenu : CommonBase
 		{
 			sprite.offsetPosX = this.offsetPosX;
 			sprite.offsetPosY = this.offsetPosY;
-			sprite.depth = 15000L;
+			sprite.depth = (long)GL_DEPTH_LAYER_TYPE.MENU;
 			sprite.delegateFirstPushedFunc = this.delegateFirstPushedFunc;
 			sprite.selectLocked = base.selectLocked;
 			sprite.disabled = this.disabled;
@@ -889,7 +889,7 @@ public class ConfirmMenu : CommonBase
 			this.timeForRevival.SetTime((long)LifeManager.GetCurrentRevivalTime());
 			this.timeForRevival.offsetPosX = this.offsetPosX;
 			this.timeForRevival.offsetPosY = this.offsetPosY;
-			this.timeForRevival.depth = 15000L;
+			this.timeForRevival.depth = (long)GL_DEPTH_LAYER_TYPE.MENU;
 			this.timeForRevival.Disp();
 		}
 	}
@@ -1125,7 +1125,7 @@ public class ConfirmMenuBuyLife : ConfirmMenu
 			{
 				sprite.offsetPosX = this.offsetPosX;
 				sprite.offsetPosY = this.offsetPosY;
-				sprite.depth = 15000L;
+				sprite.depth = (long)GL_DEPTH_LAYER_TYPE.MENU;
 				sprite.Disp();
 			}
 		}
@@ -1135,7 +1135,7 @@ public class ConfirmMenuBuyLife : ConfirmMenu
 			{
 				sprite2.offsetPosX = this.offsetPosX;
 				sprite2.offsetPosY = this.offsetPosY;
-				sprite2.depth = 15000L;
+				sprite2.depth = (long)GL_DEPTH_LAYER_TYPE.MENU;
 				sprite2.Disp();
 			}
 		}
@@ -1166,7 +1166,7 @@ public class ConfirmMenuBuyLife : ConfirmMenu
 			}
 			if (this.sprMainBoard != null)
 			{
-				this.sprMainBoard.depth = 15000L;
+				this.sprMainBoard.depth = (long)GL_DEPTH_LAYER_TYPE.MENU;
 				this.sprMainBoard.offsetPosX = this.offsetPosX;
 				this.sprMainBoard.offsetPosY = this.offsetPosY;
 				this.sprMainBoard.text = base.text;
@@ -1197,7 +1197,7 @@ public class ConfirmMenuBuyLife : ConfirmMenu
 		{
 			sprite.offsetPosX = this.offsetPosX;
 			sprite.offsetPosY = this.offsetPosY;
-			sprite.depth = 15000L;
+			sprite.depth = (long)GL_DEPTH_LAYER_TYPE.MENU;
 			sprite.delegateFirstPushedFunc = base.delegateFirstPushedFunc;
 			sprite.selectLocked = base.selectLocked;
 			sprite.disabled = this.disabled;

@@ -99,7 +99,7 @@ public class CharacterCard : CommonBase
 			// This is created lazily on the first visible frame, so the animation settings copied
 			// here are the ones at that moment.
 			sprMask = new Sprite(ResList_Common.Path_Card_None);
-			sprMask.depth = 100;
+			sprMask.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 			sprMask.scaleFromDepth = true;
 			sprMask.animeEarlyFinishForPos = animeEarlyFinishForPos;
 			sprMask.animeEarlyFinishForScale = animeEarlyFinishForScale;
@@ -130,7 +130,7 @@ public class CharacterCard : CommonBase
 			if (sprBody == null)
 			{
 				sprBody = new Sprite(strResName);
-				sprBody.depth = 100;
+				sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 				sprBody.scaleFromDepth = true;
 				sprBody.animeEarlyFinishForPos = animeEarlyFinishForPos;
 				sprBody.animeEarlyFinishForScale = animeEarlyFinishForScale;
@@ -286,7 +286,7 @@ public class CharacterCard : CommonBase
 			sprNew.rect = new Rect(rectFrame.x + offX,
 								   rectFrame.y + offY,
 								   w, h);
-			sprNew.depth = 100;
+			sprNew.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 			sprNew.scaleFromDepth = true;
 			sprNew.alphaColor = flgShowNew ? 1.0f : 0.0f;
 			sprNew.ResetAnimeForAlpha();
@@ -328,7 +328,7 @@ public class CharacterCard : CommonBase
 				rectFrame.x + offX,
 				rectFrame.y + offY,
 				w, h);
-			sprClear.depth = 100;
+			sprClear.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 			sprClear.scaleFromDepth = true;
 			// With a delay the badge starts hidden and appears when the countdown hits zero.
 			sprClear.alphaColor = flgShowClear && valShowClearCnt == 0 ? 1.0f : 0.0f;

@@ -94,7 +94,7 @@ public class EffectGlitterObj : CommonBase
 			sprBody.scaleHeight = sprBody.scaleWidth;
 			// Larger particles get a higher depth. For example, a scale of 2.3 gives 100 + 23 =
 			// 123. The scale range of 0.5 to 3.0 gives depths of 105 to 130.
-			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE1_ACTION1;
 			break;
 
@@ -112,7 +112,7 @@ public class EffectGlitterObj : CommonBase
 			sprBody.alphaColor = 1.0f;
 			sprBody.scaleWidth = 0.5f + UnityEngine.Random.value * 1.0f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
-			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN + (int)(sprBody.scaleWidth * 10.0f);
 			sprBody.animeEarlyFinishForPos = 10.0f;
 			sprBody.ResetAnimeForScale();
 			sprBody.ResetAnimeForAlpha();
@@ -137,7 +137,7 @@ public class EffectGlitterObj : CommonBase
 			sprBody.alphaColor = 0.0f;
 			sprBody.scaleWidth = 0.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
-			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE1_ACTION3;
 
 			// The callback is optional. The state has already moved to the ACTION3 value that is
@@ -191,7 +191,7 @@ public class EffectGlitterObj : CommonBase
 			sprBody.alphaColor = 0.0f;
 			sprBody.scaleWidth = 0.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
-			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE2_ACTION3;
 
 			if (delegateHiding != null) {
@@ -213,7 +213,7 @@ public class EffectGlitterObj : CommonBase
 			// target.
 			sprBody.scaleWidth = 15.0f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
-			sprBody.depth = 100;
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 			// Alpha is reset while it is 0, and 1 is set afterwards, so the fade runs from 0
 			// towards 1. Keep this order.
 			sprBody.ResetAnimeForAlpha();
@@ -251,7 +251,7 @@ public class EffectGlitterObj : CommonBase
 			sprBody.alphaColor = 0.0f;
 			sprBody.scaleWidth = 4.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
-			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE3_ACTION3;
 
 			if (delegateHiding != null) {
@@ -272,7 +272,7 @@ public class EffectGlitterObj : CommonBase
 			sprBody.alphaColor = 0.0f;
 			sprBody.scaleWidth = 1.0f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
-			sprBody.depth = 100;
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 			sprBody.ResetAnimeForAlpha();
 			sprBody.alphaColor = 1.0f;
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE4_ACTION1;
@@ -313,7 +313,7 @@ public class EffectGlitterObj : CommonBase
 			sprBody.alphaColor = 0.0f;
 			sprBody.scaleWidth = 8.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
-			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE4_ACTION3;
 
 			if (delegateHiding != null) {
@@ -403,7 +403,7 @@ public class EffectLostTurnObj : EffectGlitterObj
 			sprBody.animeFinenessForScale = 5.0f + (10.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 0.0f;
 			// scaleWidth is not set here, so the depth uses whatever scale the sprite already has.
-			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE1_ACTION1;
 			break;
 
@@ -417,7 +417,7 @@ public class EffectLostTurnObj : EffectGlitterObj
 			sprBody.animeFinenessForAlpha = 20.0f + (5.0f * UnityEngine.Random.value);
 			sprBody.animeFinenessForScale = 20.0f + (5.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 1.0f;
-			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN + (int)(sprBody.scaleWidth * 10.0f);
 			sprBody.animeEarlyFinishForPos = 10.0f;
 			sprBody.ResetAnimeForScale();
 			sprBody.ResetAnimeForAlpha();
@@ -438,7 +438,7 @@ public class EffectLostTurnObj : EffectGlitterObj
 			sprBody.alphaColor = 0.0f;
 			sprBody.scaleWidth = 0.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
-			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE1_ACTION3;
 
 			if (delegateHiding != null) {
@@ -486,7 +486,7 @@ public class EffectLostTurnObj : EffectGlitterObj
 			sprBody.alphaColor = 0.0f;
 			sprBody.scaleWidth = 0.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
-			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE2_ACTION3;
 
 			if (delegateHiding != null) {
@@ -507,7 +507,7 @@ public class EffectLostTurnObj : EffectGlitterObj
 			// The lost-turn TYPE3 stays at scale 1 throughout, unlike the base TYPE3.
 			sprBody.scaleWidth = 1.0f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
-			sprBody.depth = 100;
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 			sprBody.ResetAnimeForAlpha();
 			sprBody.alphaColor = 1.0f;
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE3_ACTION1;
@@ -540,7 +540,7 @@ public class EffectLostTurnObj : EffectGlitterObj
 			// place.
 			sprBody.offsetPosY = -60.0f;
 			sprBody.alphaColor = 0.0f;
-			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE3_ACTION3;
 
 			if (delegateHiding != null) {
@@ -561,7 +561,7 @@ public class EffectLostTurnObj : EffectGlitterObj
 			sprBody.alphaColor = 0.0f;
 			sprBody.scaleWidth = 1.0f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
-			sprBody.depth = 100;
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 			sprBody.ResetAnimeForAlpha();
 			sprBody.alphaColor = 1.0f;
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE4_ACTION1;
@@ -597,7 +597,7 @@ public class EffectLostTurnObj : EffectGlitterObj
 			sprBody.alphaColor = 0.0f;
 			sprBody.scaleWidth = 8.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
-			sprBody.depth = 100 + (int)(sprBody.scaleWidth * 10.0f);
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN + (int)(sprBody.scaleWidth * 10.0f);
 			enumProcType = EFF_GLITTER_PROC_TYPE.TYPE4_ACTION3;
 
 			if (delegateHiding != null) {

@@ -299,7 +299,7 @@ public class Help : CommonObject
 		    float posy		  = -130 * ratioHeight;			    
 			
 			cardList = new HelpList(new Rect(Screen.width / 2, Screen.height / 2 + posy + 56 * ratioHeight, width, height), space);
-			cardList.depth = 100;
+			cardList.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 	    	cardList.animeFineness = 10f;
 	    	cardList.animeFinenessForAlpha = 20f;
 	    	cardList.animeFinenessForScale = 40f;

@@ -71,7 +71,7 @@ public class HelpCard : CommonBase
 	{
 		if (sprTitle == null) {
 			sprTitle = new Sprite( resNameTitle );
-			sprTitle.depth = 100;
+			sprTitle.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 			sprTitle.scaleFromDepth = true;
  			sprTitle.animeEarlyFinishForPos = animeEarlyFinishForPos;
 	    	sprTitle.animeEarlyFinishForScale = animeEarlyFinishForScale;
@@ -101,7 +101,7 @@ public class HelpCard : CommonBase
 	{
 		if (sprBody == null) {
 			sprBody = new Sprite( resNameMain );
-			sprBody.depth = 100;
+			sprBody.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 			sprBody.scaleFromDepth = true;
  			sprBody.animeEarlyFinishForPos = animeEarlyFinishForPos;
 	    	sprBody.animeEarlyFinishForScale = animeEarlyFinishForScale;
@@ -130,7 +130,7 @@ public class HelpCard : CommonBase
 			sprMessage 					= new Sprite(null);
 			sprMessage.text				= message;
 			sprMessage.textStyle		= styleText;
-			sprMessage.depth = 100;
+			sprMessage.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 			sprMessage.scaleFromDepth = true;
 			sprMessage.scaleMode 		= ScaleMode.StretchToFill;
 			sprMessage.scaleWidthForText  = ratioWidth;

@@ -57,7 +57,7 @@ public static class ItemListTools {
 		info.sprMessage.textStyle = style;
 		info.sprMessage.scaleWidthForText = ratioWidth;
 		info.sprMessage.scaleHeightForText = ratioHeight;
-		info.sprMessage.depth = 10000;
+		info.sprMessage.depth = (long)GL_DEPTH_LAYER_TYPE.MENU_BACK;
 		
 		style = new GUIStyle();
 		styleState = new GUIStyleState();
@@ -76,7 +76,7 @@ public static class ItemListTools {
 		info.sprPrice.textStyle = style;
 		info.sprPrice.scaleWidthForText = ratioWidth;
 		info.sprPrice.scaleHeightForText = ratioHeight;
-		info.sprPrice.depth = 10000;
+		info.sprPrice.depth = (long)GL_DEPTH_LAYER_TYPE.MENU_BACK;
 		
 		info.btnBuy = new CustomButton(buttonRect);
 		info.btnBuy.animeFineness = animeFineness;
@@ -85,7 +85,7 @@ public static class ItemListTools {
 		// selected state.
 		info.btnBuy.LoadRes(strNormal, strSelect, strSelect, strDisable);
 		info.btnBuy.pushedCallBackFunc = pushedCallBackFunc;
-		info.btnBuy.depth = 10000;
+		info.btnBuy.depth = (long)GL_DEPTH_LAYER_TYPE.MENU_BACK;
 		
 		list.Add(info);
 		

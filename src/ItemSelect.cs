@@ -64,7 +64,7 @@ public class ItemSelect : CommonBase
         {
             sprMainBoard = new Sprite(ResList_Common.Path_WhiteScreen);
             sprMainBoard.scaleMode = ScaleMode.StretchToFill;
-            sprMainBoard.depth = 10000;
+            sprMainBoard.depth = (long)GL_DEPTH_LAYER_TYPE.MENU_BACK;
 
             float ratioWidth = Global.GetWidthOfScreenRatio(true);
             float ratioHeight = Global.GetHeightOfScreenRatio(true);

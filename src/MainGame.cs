@@ -783,7 +783,7 @@ public class MainGame : CommonObject
 				// from the right.
 				sprMessage.rect = new Rect(Screen.width, (Screen.height - sizeH1) / 2, sizeW1, sizeH1);	// 画面の外に置く
 				sprMessage.scaleMode = ScaleMode.ScaleToFit;
-				sprMessage.depth = 100;
+				sprMessage.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 				sprMessage.animeFineness = 5.0f;
 				sprMessage.Disp();
 				sprMessage.ResetAnimeForPos();
@@ -844,7 +844,7 @@ public class MainGame : CommonObject
 				sprMessage = new Sprite(ResList_Game.Path_Msg_Challenge);
 				sprMessage.rect = new Rect(Screen.width, (Screen.height - sizeH2) / 2, sizeW2, sizeH2);	// 画面の外に置く
 				sprMessage.scaleMode = ScaleMode.ScaleToFit;
-				sprMessage.depth = 100;
+				sprMessage.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 				sprMessage.animeFineness = 5.0f;
 				sprMessage.Disp();
 				sprMessage.ResetAnimeForPos();
@@ -885,7 +885,7 @@ public class MainGame : CommonObject
 				sprMessage = new Sprite(path3);
 				sprMessage.rect = new Rect(Screen.width, (Screen.height - sizeH3) / 2, sizeW3, sizeH3);	// 画面の外に置く
 				sprMessage.scaleMode = ScaleMode.ScaleToFit;
-				sprMessage.depth = 100;
+				sprMessage.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 				sprMessage.animeFineness = 5.0f;
 				sprMessage.Disp();
 				sprMessage.ResetAnimeForPos();
@@ -911,7 +911,7 @@ public class MainGame : CommonObject
 				sprMessage = new Sprite(ResList_Game.Path_Msg_BarBarBar);
 				sprMessage.rect = new Rect((Screen.width - sizeW4) / 2, (Screen.height - sizeH4) / 2, sizeW4, sizeH4);
 				sprMessage.scaleMode = ScaleMode.ScaleToFit;
-				sprMessage.depth = 100;
+				sprMessage.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 				// Starts invisible, at zero scale and rotated. After the animation resets, the
 				// targets are set, so the BAR message spins and grows into view.
 				sprMessage.alphaColor = 0.0f;
@@ -937,7 +937,7 @@ public class MainGame : CommonObject
 				sprMessage = new Sprite(ResList_Game.Path_Msg_777);
 				sprMessage.rect = new Rect((Screen.width - sizeW5) / 2, (Screen.height - sizeH5) / 2, sizeW5, sizeH5);
 				sprMessage.scaleMode = ScaleMode.ScaleToFit;
-				sprMessage.depth = 100;
+				sprMessage.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 				sprMessage.alphaColor = 0.0f;
 				// Starts at ten times size and transparent, then shrinks to normal while fading
 				// in.
@@ -1497,7 +1497,7 @@ public class MainGame : CommonObject
 			sprMenuMainBG = new Sprite(ResList_Game.Path_Menu_Bg);
 			sprMenuMainBG.rect = new Rect((Screen.width - w) / 2, (Screen.height - h) / 2, w, h);
 			sprMenuMainBG.scaleMode = ScaleMode.ScaleToFit;
-			sprMenuMainBG.depth = 15000;
+			sprMenuMainBG.depth = (long)GL_DEPTH_LAYER_TYPE.MENU;
 			sprMenuMainBG.animeFinenessForAlpha = 5.0f;
 			sprMenuMainBG.alphaColor = 0.0f;
 			sprMenuMainBG.ResetAnimeForAlpha();
@@ -3465,7 +3465,7 @@ public class MainGame : CommonObject
 			sprGiveUp2.rect = new Rect((Screen.width - w) / 2, -h - 100, w, h);
 			sprGiveUp2.scaleMode = ScaleMode.ScaleToFit;
 			sprGiveUp2.animeFineness = 10.0f;
-			sprGiveUp2.depth = 100000;
+			sprGiveUp2.depth = (long)GL_DEPTH_LAYER_TYPE.FRONT;
 			sprGiveUp2.Disp();
 			sprGiveUp2.ResetAnimeForPos();
 			sprGiveUp2.rect = new Rect((Screen.width - w) / 2, (Screen.height - h) / 2, w, h);

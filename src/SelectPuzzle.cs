@@ -301,7 +301,7 @@ public class SelectPuzzle : CommonObject {
             bool flgHasLockedItem = false;
             
             cardList = new CardList(new Rect(Screen.width/2, Screen.height/2 + ofsY + (56f * height), w, h), space);
-            cardList.depth = 100;
+            cardList.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
 			cardList.executeCallBackFunc = new CallBackFunc(ExecuteCard);
             cardList.buyCallBackFunc = new CallBackFunc(BuyCard);
             cardList.delegatePageChangeFunc = new CallBackFunc(AudioPlaySeForSlide);

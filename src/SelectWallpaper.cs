@@ -287,7 +287,7 @@ public class SelectWallpaper : CommonObject
             cardList.clusterWidth = 3;
             cardList.clusterHeight = 3;
             cardList.pushedCallBackFunc = SelectCard;
-            cardList.depth = 100;
+            cardList.depth = (long)GL_DEPTH_LAYER_TYPE.MAIN;
             cardList.delegatePageChangeFunc = AudioPlaySeForSlide;
 
             AddCard();
