@@ -166,7 +166,7 @@ public class AdManager : CommonBase
 			// The modulo keeps any stored index in range, but it divides by zero if no banner was
 			// added.
 			valCurrentIndex %= arrayList.Count;
-			adCurrentObj = arrayList[valCurrentIndex] as AdObj;;
+			adCurrentObj = arrayList[valCurrentIndex] as AdObj;
 		}
 	}
 

@@ -574,7 +574,6 @@ public static class Global
 	public static void ReSetupForMainGame()
 	{
 		Hashtable info = GameBalance.GetInfo(stage, stageGroup, gameBalanceNewVersion);
-		string targetScoreText = info["targetScore"] as string;
 		string stageText = info["stage"] as string;
 		string puzzleIndexText = info["puzzleIndex"] as string;
 		string levelText = info["level"] as string;
@@ -713,7 +712,7 @@ public static class Global
 	public static bool IsAppVersionUpdate()
 	{
 		float savedVersion = SaveManager.appVersin;
-		Debug.Log(string.Concat(new object[] { "IsSaveVersionUpdate - Save:", savedVersion, "Now:", saveVersion }));
+		Debug.Log("IsSaveVersionUpdate - Save:" + savedVersion + "Now:" + saveVersion);
 		if (savedVersion == -1f || savedVersion < saveVersion)
 		{
 			Debug.Log("IsAppVersionUpdate - Update.");
@@ -730,8 +729,7 @@ public static class Global
 
 	public static string GetShopNameOfScene()
 	{
-		string sceneName = "ShopForAndroid";
-		return sceneName;
+		return "ShopForAndroid";
 	}
 
 	/// <summary>

@@ -16,8 +16,7 @@ public static class ItemManager {
 			arrayItemList = new ArrayList();
 		}
 		
-		Hashtable table = null;
-		table = new Hashtable();
+		Hashtable table = new Hashtable();
 		// index is the row's position in arrayItemList; SetItem relies on it to write a row back
 		// to the same slot.
 		table["index"] = arrayItemList.Count.ToString();

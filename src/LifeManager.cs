@@ -239,7 +239,6 @@ public static class LifeManager {
 		float prevBaseTime = _baseTimeForRevival;
 		_baseTimeForRevival = Time.realtimeSinceStartup;
 		
-		float debugBaseTime = _baseTimeForRevival;
 		
 		_baseTimeForRevival -= prevBaseTime;
 		

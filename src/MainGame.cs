@@ -229,23 +229,17 @@ public class MainGame : CommonObject
 			// nearest, so a 6x8 board at level 5 gives 48*1.3 = 62.4, plus 0.5 is 62.9, which
 			// yields 62 turns.
 			float maxCount = Global.piecesH * Global.piecesW;
-			float b = maxCount * 1.1f;
-			float c = b + 0.5f;
-			maxTurnCount = (int)(c);
+			maxTurnCount = (int)(maxCount * 1.1f + 0.5f);
 		}
 		else if(stage >= 11)
 		{
 			float maxCount = Global.piecesH * Global.piecesW;
-			float b = maxCount * 1.2f;
-			float c = b + 0.5f;
-			maxTurnCount = (int)(c);
+			maxTurnCount = (int)(maxCount * 1.2f + 0.5f);
 		}
 		else
 		{
 			float maxCount = Global.piecesH * Global.piecesW;
-			float b = maxCount * 1.3f;
-			float c = b + 0.5f;
-			maxTurnCount = (int)(c);
+			maxTurnCount = (int)(maxCount * 1.3f + 0.5f);
 		}
 
 		
@@ -2573,7 +2567,6 @@ public class MainGame : CommonObject
 		Vector2 goalPos = new Vector2(Screen.width / 2, Screen.height / 2);
 		float ofsX = -20 * ratioWidth;
 		float ofsY = -65 * ratioHeight;
-		Vector2 endPos = goalPos;
 		Vector2 toPos = new Vector2(localScore.rect.x + localScore.rect.width / 2 + ofsX, localScore.rect.y + localScore.rect.height / 2 + ofsY);
 
 		for (int cnt = 0; cnt < 20; cnt++)
@@ -3204,7 +3197,7 @@ public class MainGame : CommonObject
 			float r = (((1.0f - Mathf.Cos(valAlarmRoomLightCnt)) * 0.5f) + valAlarmLightBright);
 			float g = r * (253.0f / 255.0f);
 			float b = r * (86.0f / 255.0f);
-			float a = r * 0.8156863f;
+			float a = r * (208.0f / 255.0f);
 
 			if (g > 1.0f)
 				g = 1.0f;
@@ -3706,7 +3699,6 @@ public class MainGame : CommonObject
 		Vector2 goalPos = (special > 0) ? new Vector2(Screen.width / 2, Screen.height / 2) : new Vector2(posX, posY);
 		float ofsX = -20 * ratioWidth;
 		float ofsY = -65 * ratioHeight;
-		Vector2 endPos = goalPos;
 		Vector2 toPos = new Vector2(localScore.rect.x + localScore.rect.width / 2 + ofsX, localScore.rect.y + localScore.rect.height / 2 + ofsY);
 		EFF_GLITTER_PROC_TYPE type = (special > 0) ? EFF_GLITTER_PROC_TYPE.TYPE4_INIT : EFF_GLITTER_PROC_TYPE.TYPE2_INIT;
 
@@ -3738,7 +3730,6 @@ public class MainGame : CommonObject
 		Vector2 goalPos = (special > 0) ? new Vector2(Screen.width / 2, Screen.height / 2) : new Vector2(posX, posY);
 		float ofsX = 180 * ratioWidth;
 		float ofsY = 180 * ratioHeight;
-		Vector2 endPos = goalPos;
 		Vector2 toPos = new Vector2(goalPos.x - ofsX, goalPos.y - ofsY);
 		EFF_GLITTER_PROC_TYPE type = EFF_GLITTER_PROC_TYPE.TYPE3_INIT;
 

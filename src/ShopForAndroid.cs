@@ -785,7 +785,7 @@ public class ShopForAndroid : CommonObject {
 				Rect  confirmMenuBoughtBtnRect                  = new Rect(confirmMenuBtnBoughtXForOffset, confirmMenuBtnBoughtYForOffset,confirmMenuBtnBoughtWidth, confirmMenuBtnBoughtHeight);
 					
 					
-				string confirmMenuBoughtText                   = messageWordForNotice + messageWordForAppendix;;
+				string confirmMenuBoughtText                   = messageWordForNotice + messageWordForAppendix;
 				
 				GUIStyle confirmMenuBoughtTextStyle             = new GUIStyle();
 				GUIStyleState confirmMenuBoughtTextStyleState   = new GUIStyleState();

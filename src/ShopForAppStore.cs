@@ -130,7 +130,6 @@ public class ShopForAppStore : CommonObject
     {
         yield return new WaitForSeconds(time);
         this.RequestPaymentItemInfo(0);
-        yield break;
     }
 
     private void RequestPaymentItemInfo(int index)
@@ -809,7 +808,6 @@ public class ShopForAppStore : CommonObject
     {
         yield return new WaitForSeconds(time);
         BindAppStorePaymentPlugin.Restore();
-        yield break;
     }
 
     private void BuyItemFromPaymentPlugin(string productID)

@@ -262,15 +262,12 @@ public class Title : CommonObject
     {
         if (sprBG == null)
         {
-            float w = Global.GetWidthOfScreenRatioRev();
-            float h = Global.GetHeightOfScreenRatioRev();
-
             //背景
-            float ss = ResList_Title.Path_Bg_w * ratioWidth;
-            float tt = ResList_Title.Path_Bg_h * ratioHeight;
+            float w = ResList_Title.Path_Bg_w * ratioWidth;
+            float h = ResList_Title.Path_Bg_h * ratioHeight;
 
             sprBG = new Sprite(ResList_Title.Path_Bg);
-            sprBG.rect = new Rect((Screen.width - ss) / 2, (Screen.height - tt) / 2, ss, tt);
+            sprBG.rect = new Rect((Screen.width - w) / 2, (Screen.height - h) / 2, w, h);
             sprBG.scaleMode = ScaleMode.StretchToFill;
         }
 
@@ -318,8 +315,6 @@ public class Title : CommonObject
         {
             float w = ResList_Title.Path_Corp_Logo_w * ratioWidth;
             float h = ResList_Title.Path_Corp_Logo_h * ratioHeight;
-
-            float ofsY = -30 * ratioHeight;
 
             sprCorpLogo = new Sprite(ResList_Title.Path_Corp_Logo);
             // The corporate logo sits on the bottom edge, 180 reference pixels from the left.
