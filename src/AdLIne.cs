@@ -55,7 +55,7 @@ public class AdLIne
 			}
 			// Restores the rotation position saved by SaveCurrentIndex. The modulo in the setter
 			// keeps it within range.
-			adManager.curentIndex = Global.currentIndexForAds;
+			adManager.currentIndex = Global.currentIndexForAds;
 			adManager.delegateSceneChangeFunc = delegateSceneChangeFunc;
 		}
 		if (adManager != null)
@@ -70,7 +70,7 @@ public class AdLIne
 	/// </summary>
 	public void SaveCurrentIndex()
 	{
-		Global.currentIndexForAds = adManager.curentIndex;
+		Global.currentIndexForAds = adManager.currentIndex;
 	}
 
 	public bool hideEffect {

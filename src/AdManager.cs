@@ -144,7 +144,7 @@ public class AdManager : CommonBase
 
 		if (adCurrentObj.IsFinish ()) {
 			// Wraps around through the setter, e.g. 3 banners: index 2 + 1 becomes 0.
-			curentIndex = curentIndex + 1;
+			currentIndex = currentIndex + 1;
 		}
 	}
 
@@ -157,7 +157,7 @@ public class AdManager : CommonBase
 		return flg;
 	}
 
-	public int curentIndex {
+	public int currentIndex {
 		get {
 			return valCurrentIndex;
 		}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Blinking sign that drops into the middle of a target rect, then blinks until Faceout fades it
+/// Blinking sign that drops into the middle of a target rect, then blinks until FadeOut fades it
 /// away.
 /// </summary>
 public class BlinkSign : CommonBase {
@@ -57,9 +57,9 @@ public class BlinkSign : CommonBase {
 
 		flgBlinking = true;
 
-		// With waitSec 0 the sign blinks until Faceout is called from outside.
+		// With waitSec 0 the sign blinks until FadeOut is called from outside.
 		if (waitSec > 0) {
-			TimerManager.Add (new Timer (waitSec, Faceout, null));
+			TimerManager.Add (new Timer (waitSec, FadeOut, null));
 		}
 	}
 
@@ -103,7 +103,7 @@ public class BlinkSign : CommonBase {
 		}
 	}
 
-	public void Faceout(float param=0)
+	public void FadeOut(float param=0)
 	{
 		if (sprite == null) {
 			return;

@@ -212,9 +212,9 @@ public class CameraFade : MonoBehaviour {
 							float valHeight = Global.GetHeightOfScreenRatio(true);
 
 							GUIStyle gsState = new GUIStyle();
-							GUIStyleState gsStateRed = new GUIStyleState();
-							gsStateRed.textColor = new Color(1, 1, 1, 1);
-							gsState.normal = gsStateRed;
+							GUIStyleState gsStateWhite = new GUIStyleState();
+							gsStateWhite.textColor = new Color(1, 1, 1, 1);
+							gsState.normal = gsStateWhite;
 							gsState.alignment = TextAnchor.MiddleLeft;
 
 							if (Global.fontForMessage != null)
@@ -252,7 +252,7 @@ public class CameraFade : MonoBehaviour {
 		}
 
 		// ローディング中フラグ
-		Global.fadeingForCameraFade = IsBlackOut();
+		Global.fadingForCameraFade = IsBlackOut();
 
 		UpdateForBGM();
 	}

@@ -388,7 +388,7 @@ public class CameraPinch : MonoBehaviour {
 				vecFirstTouchAddTotal += vecFirstTouchAdd;
 				// The pan that builds up while the finger rests at an edge is capped at 5000 on
 				// each axis.
-				vecFirstTouchAddTotal = VecReap(vecFirstTouchAddTotal, 5000f);
+				vecFirstTouchAddTotal = VecClamp(vecFirstTouchAddTotal, 5000f);
 
 				flgFirstTouch = true;
 
@@ -523,7 +523,7 @@ public class CameraPinch : MonoBehaviour {
 	/**
 	* 加算の絶対値
 	*/
-	public Vector3 VecReap(Vector3 pos, float val)
+	public Vector3 VecClamp(Vector3 pos, float val)
 	{
 		// Only x and y are limited; z passes through as it is.
 		if (pos.x < -val)

@@ -219,7 +219,7 @@ public class CardList : CommonBase
 	public void Disp ()
 	{
 		// Touch event.
-		bool flgFileck = ProcFrick();
+		bool flgFlick = ProcFlick();
 		
 		// ピース移動計算
 		float offset = offsetPosX;    
@@ -252,7 +252,7 @@ public class CardList : CommonBase
 			{
 				// During a drag the position animation runs five times finer, so the strip tracks
 				// the finger more closely.
-				card.animeFineness = flgFileck ? animeFineness / 5.0f : animeFineness;
+				card.animeFineness = flgFlick ? animeFineness / 5.0f : animeFineness;
 				card.animeFinenessForScale = animeFinenessForScale;
 				card.animeFinenessForAlpha = animeFinenessForAlpha;
 			}
@@ -277,7 +277,7 @@ public class CardList : CommonBase
 	} // Disp ()
 	
 	// Flick.
-	private bool ProcFrick ()
+	private bool ProcFlick ()
 	{
 		// While locked, the touch anchors keep following the pointer, so a later unlock does not
 		// jump by a stale drag distance.
@@ -370,7 +370,7 @@ public class CardList : CommonBase
 		vecTouchPosBack = Input.mousePosition;
 		
 		return flgFlick;
-	} // ProcFrick ()
+	} // ProcFlick ()
 
 	// ========================================
 	// Delegate
@@ -452,7 +452,7 @@ public class CardList : CommonBase
 		set { rectFrame = value; }
 	}
 
-	public bool IsFrick
+	public bool IsFlick
 	{
 		get 
 		{
@@ -466,6 +466,6 @@ public class CardList : CommonBase
 			}
 			return (true);
 		}
-	} // IsFrick
+	} // IsFlick
 
 } // CardList

@@ -19,9 +19,9 @@ public class EffectGlitterObj : CommonBase
 	protected float valMoveRotAdd = 0.1f;
 	protected float valMoveRotSpace = 1.0f;
 	protected float valMoveRotSpaceAdd = 1.0f;
-	public float valType1InitFinness = 5.0f;
-	public float valType1Action1Finness = 20.0f;
-	public float valType1Action2Finness = 5.0f;
+	public float valType1InitFineness = 5.0f;
+	public float valType1Action1Fineness = 20.0f;
+	public float valType1Action2Fineness = 5.0f;
 
 	// コンストラクタ
 	public EffectGlitterObj(Vector2 posEmit, Vector2 posTarget, EFF_GLITTER_IMAGE_TYPE imageType, EFF_GLITTER_PROC_TYPE procType = EFF_GLITTER_PROC_TYPE.TYPE1_INIT, long addScore = 0, int index = 0) : base()
@@ -86,9 +86,9 @@ public class EffectGlitterObj : CommonBase
 			// gives 30 - 15 = 15.
 			sprBody.offsetPosX = 30.0f - (UnityEngine.Random.value * 60.0f);
 			sprBody.offsetPosY = 30.0f - (UnityEngine.Random.value * 60.0f);
-			sprBody.animeFineness = valType1InitFinness + (5.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = valType1InitFinness + (5.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = valType1InitFinness + (5.0f * UnityEngine.Random.value);
+			sprBody.animeFineness = valType1InitFineness + (5.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = valType1InitFineness + (5.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = valType1InitFineness + (5.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 0.0f;
 			sprBody.scaleWidth = 0.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
@@ -106,9 +106,9 @@ public class EffectGlitterObj : CommonBase
 			}
 			sprBody.offsetPosX = 0.0f;
 			sprBody.offsetPosY = 0.0f;
-			sprBody.animeFineness = valType1Action1Finness + (2.5f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = valType1Action1Finness + (2.5f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = valType1Action1Finness + (2.5f * UnityEngine.Random.value);
+			sprBody.animeFineness = valType1Action1Fineness + (2.5f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = valType1Action1Fineness + (2.5f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = valType1Action1Fineness + (2.5f * UnityEngine.Random.value);
 			sprBody.alphaColor = 1.0f;
 			sprBody.scaleWidth = 0.5f + UnityEngine.Random.value * 1.0f;
 			sprBody.scaleHeight = sprBody.scaleWidth;
@@ -131,9 +131,9 @@ public class EffectGlitterObj : CommonBase
 			}
 			sprBody.offsetPosX = 30.0f - (UnityEngine.Random.value * 60.0f);
 			sprBody.offsetPosY = 30.0f - (UnityEngine.Random.value * 60.0f);
-			sprBody.animeFineness = valType1Action2Finness + (10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForAlpha = valType1Action2Finness + (10.0f * UnityEngine.Random.value);
-			sprBody.animeFinenessForScale = valType1Action2Finness + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFineness = valType1Action2Fineness + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForAlpha = valType1Action2Fineness + (10.0f * UnityEngine.Random.value);
+			sprBody.animeFinenessForScale = valType1Action2Fineness + (10.0f * UnityEngine.Random.value);
 			sprBody.alphaColor = 0.0f;
 			sprBody.scaleWidth = 0.5f + UnityEngine.Random.value * 2.5f;
 			sprBody.scaleHeight = sprBody.scaleWidth;

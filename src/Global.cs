@@ -45,7 +45,7 @@ public static class Global
 	public static bool singleTouchForCameraPinch;
 	public static bool singleTouchMoveForCameraPinch;
 	public static bool movingForCameraPinch;
-	public static bool fadeingForCameraFade;
+	public static bool fadingForCameraFade;
 	public static bool firstSetPieceForCameraPinch;
 	public static bool setPieceForCameraPinch;
 	public static float setCompleteProgress;
@@ -711,7 +711,7 @@ public static class Global
 	/// </summary>
 	public static bool IsAppVersionUpdate()
 	{
-		float savedVersion = SaveManager.appVersin;
+		float savedVersion = SaveManager.appVersion;
 		Debug.Log("IsSaveVersionUpdate - Save:" + savedVersion + "Now:" + saveVersion);
 		if (savedVersion == -1f || savedVersion < saveVersion)
 		{
@@ -724,7 +724,7 @@ public static class Global
 
 	public static void UpdateSaveVersion()
 	{
-		SaveManager.appVersin = saveVersion;
+		SaveManager.appVersion = saveVersion;
 	}
 
 	public static string GetShopNameOfScene()
@@ -1017,8 +1017,8 @@ public static class Global
 
 	public static int currentIndexForAds
 	{
-		get { return SaveManager.curentIndexForAds; }
-		set { SaveManager.curentIndexForAds = value; }
+		get { return SaveManager.currentIndexForAds; }
+		set { SaveManager.currentIndexForAds = value; }
 	}
 
 	/// <summary>

@@ -128,7 +128,7 @@ public class Help : CommonObject
 		if (btnFooter != null) {
 			// Back is locked while loading and while the cards are away from a page position, so a
 			// swipe cannot end up in the confirm dialog.
-			btnFooter.selectLocked = Global.showLoading || (cardList != null && cardList.IsFrick) ? true : false;
+			btnFooter.selectLocked = Global.showLoading || (cardList != null && cardList.IsFlick) ? true : false;
 			btnFooter.Disp();
 			
 			// 終了アクション
@@ -221,7 +221,7 @@ public class Help : CommonObject
 	    	}
 	    	
 			// Arrows ignore presses while the confirm menu is open or a swipe is still settling.
-			btnArrowRight.selectLocked = flgShowConfirmForBack || cardList.IsFrick ? true : false;
+			btnArrowRight.selectLocked = flgShowConfirmForBack || cardList.IsFlick ? true : false;
 			btnArrowRight.Disp();
 		}
 		
@@ -258,7 +258,7 @@ public class Help : CommonObject
 	    		}
 	    	}
 	    	
-			btnArrowLeft.selectLocked = flgShowConfirmForBack || cardList.IsFrick ? true : false;
+			btnArrowLeft.selectLocked = flgShowConfirmForBack || cardList.IsFlick ? true : false;
 			btnArrowLeft.Disp();
 		}
 	}
@@ -423,15 +423,15 @@ public class Help : CommonObject
 			float width           = ResList_Help.Path_Back_w * ratioWidth;
 			float height          = ResList_Help.Path_Back_h * ratioHeight;
 			float widthOfButton   = ResList_Help.Message_SelBtn_Select_w * ratioWidth;
-			float heigthOfButton  = ResList_Help.Message_SelBtn_Select_h * ratioHeight;
+			float heightOfButton  = ResList_Help.Message_SelBtn_Select_h * ratioHeight;
 			float offsetPosWidth  = 0f * ratioWidth;
 			float offsetPosHeight = height;
 			
 			
 			float x = (Screen.width  - width ) / 2;
-			float y = (Screen.height - height) / 2 - heigthOfButton * (1f / 2); // 若干画像が不自然な位置にあるので、微調整
+			float y = (Screen.height - height) / 2 - heightOfButton * (1f / 2); // 若干画像が不自然な位置にあるので、微調整
 			Rect rect        = new Rect( x, y, width, height);
-			Rect rectButton  = new Rect( offsetPosWidth, offsetPosHeight, widthOfButton, heigthOfButton);
+			Rect rectButton  = new Rect( offsetPosWidth, offsetPosHeight, widthOfButton, heightOfButton);
 			
 			// 終了メッセージ
 			string textMessage = null;
@@ -467,7 +467,7 @@ public class Help : CommonObject
 			// Each button is centred in its half of the panel. The second button is shifted by
 			// twice this offset into the right half.
 			confirmMenuBack.offsetPosForWidth  = (width / 2 - widthOfButton) / 2;
-			confirmMenuBack.offsetPosForHeight  = -(height / 2) + (height / 2 - heigthOfButton) / 2 ;
+			confirmMenuBack.offsetPosForHeight  = -(height / 2) + (height / 2 - heightOfButton) / 2 ;
 			confirmMenuBack.textOffsetPosition = new Vector2(0, - (height / 4) + 5 * ratioHeight);
 			string btnNormal	= ResList_Help.Message_SelBtn_Normal;
 			string btnSelect	= ResList_Help.Message_SelBtn_Select;

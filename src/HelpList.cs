@@ -93,13 +93,13 @@ public class	HelpList : CommonBase
 	// 表示
 	public void Disp()
 	{
-    	bool isFrick = ProcFrick();
+    	bool isFlick = ProcFlick();
     	
     	foreach (HelpCard record in arrayCards) {
 			record.offsetPosX = offsetPosX;
 	    	record.offsetPosY = offsetPosY;
 	    	// While a swipe is in progress the fineness is a fifth of the normal value.
-	    	record.animeFineness = isFrick ? animeFineness / 5 : animeFineness;
+	    	record.animeFineness = isFlick ? animeFineness / 5 : animeFineness;
 	    	record.animeFinenessForScale = animeFinenessForScale;
 	    	record.animeFinenessForAlpha = animeFinenessForAlpha;
 	    	record.animeEarlyFinishForPos = animeEarlyFinishForPos;
@@ -111,7 +111,7 @@ public class	HelpList : CommonBase
 	}
 
     // フリック処理
-    private bool ProcFrick()
+    private bool ProcFlick()
     {
 		// While locked, the touch start and base offset are reset, so a drag cannot resume from a
 		// stale point once unlocked.
@@ -218,7 +218,7 @@ public class	HelpList : CommonBase
         	else if (valCurrentIndex >= arrayCards.Count) {
         		valCurrentIndex = arrayCards.Count - 1;
         	}
-			// Setting the index snaps the offset at once, which ends IsFrick.
+			// Setting the index snaps the offset at once, which ends IsFlick.
 			offsetPosX = currentOffsetPosX;
         }
     }
@@ -257,7 +257,7 @@ public class	HelpList : CommonBase
     }
 
 	// フリック中かどうか
-    public bool IsFrick
+    public bool IsFlick
     {
     	get {
     		float a = offsetPosX;

@@ -143,8 +143,8 @@ public static class ItemManager {
 			int num = ItemInfo.Count;
 			for (int i = 0; i < num; i++) {
 				Hashtable table = ItemInfo.GetInfo(i);
-				string itemName = table["message"] as string;
-				arrayItemMessage.Add(itemName);
+				string message = table["message"] as string;
+				arrayItemMessage.Add(message);
 			}
 		}
 		return arrayItemMessage[(int)type] as string;

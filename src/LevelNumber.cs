@@ -74,10 +74,10 @@ public class LevelNumber : CommonBase {
 
 			// Total width for two digits, e.g. number width 30 and spacing 5 give (30 + 5) x 2 =
 			// 70.
-			float bunnyWidth = (valNumberWidth + valSpace) * valNumberColumn;//スプライト全体の幅
+			float totalWidth = (valNumberWidth + valSpace) * valNumberColumn;//スプライト全体の幅
 			// Number starts after the label plus one spacing; changing rect later does not move
 			// it.
-			Rect rect = new Rect(rectFrame.x + valLabelWidth + valSpace, rectFrame.y - 0f*ratioHeight, bunnyWidth, valNumberHeight);
+			Rect rect = new Rect(rectFrame.x + valLabelWidth + valSpace, rectFrame.y - 0f*ratioHeight, totalWidth, valNumberHeight);
 			numberString = new NumberString(ResList_Common.Path_LevelNumber_Num, valNumberColumn, 
 											 valNumberWidth, valNumberHeight, rect, false);
 			// Leading zeros are not shown.

@@ -69,10 +69,10 @@ public class LevelSmallNumber : CommonBase {
 		//Number
 		if(numberString == null) {
 
-			float bunnyWidth = (valNumberWidth + valSpace) * valNumberColumn;//スプライト全体の幅
+			float totalWidth = (valNumberWidth + valSpace) * valNumberColumn;//スプライト全体の幅
 			// No spacing between label and number here, and the number is 2 base pixels lower than
 			// the label.
-			Rect rect = new Rect(rectFrame.x + valLabelWidth, rectFrame.y + 2f*ratioHeight, bunnyWidth, valNumberHeight);
+			Rect rect = new Rect(rectFrame.x + valLabelWidth, rectFrame.y + 2f*ratioHeight, totalWidth, valNumberHeight);
 			numberString = new NumberString(ResList_Common.Path_LevelNumberSmall_Num, valNumberColumn, 
 											 valNumberWidth, valNumberHeight, rect, false);
 			// Leading zeros are not shown.

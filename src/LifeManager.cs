@@ -189,7 +189,7 @@ public static class LifeManager {
 			&& DateTime.TryParseExact(currentTime.Substring(0, 14), "yyyyMMddHHmmss", CultureInfo.InvariantCulture, DateTimeStyles.None, out parsed);
 	}
 	
-	public static bool IsFinIntialize() {
+	public static bool IsFinInitialize() {
 		return _isFinInitialize;
 	}
 	

@@ -75,7 +75,7 @@ public class LogoTalbeLia : CommonObject
 	void NextScene(float param)
 	{
 		// Retries every second until LifeManager reports that initialisation has finished.
-		if(LifeManager.IsFinIntialize())
+		if(LifeManager.IsFinInitialize())
 			NextScreen("Title",GL_FADE_TYPE.NORMAL,Global.fadeDuration);
 		else
 			TimerManager.Add( new Timer(1.0f,this.NextScene,null, false, 0.0f,"No Name") );

@@ -2528,7 +2528,7 @@ public class MainGame : CommonObject
 	/// <summary>
 	/// The cnt value is sent as a string, as the puzzle side parses its message hashes.
 	/// </summary>
-	void SetPices(int cnt)
+	void SetPieces(int cnt)
 	{
 		Hashtable hash = new Hashtable();
 		hash["cnt"] = cnt.ToString();
@@ -2621,15 +2621,15 @@ public class MainGame : CommonObject
 				break;
 			case GL_SLOT_ITEM_TYPE.CHERRY:
 				Global.SePlayOneShot(objectSE.audio, audioHit1ForSlot);
-				SetPices(1);
+				SetPieces(1);
 				break;
 			case GL_SLOT_ITEM_TYPE.SAC:
 				Global.SePlayOneShot(objectSE.audio, audioHit1ForSlot);
-				SetPices(3);
+				SetPieces(3);
 				break;
 			case GL_SLOT_ITEM_TYPE.SUIKA:
 				Global.SePlayOneShot(objectSE.audio, audioHit1ForSlot);
-				SetPices(5);
+				SetPieces(5);
 				break;
 			case GL_SLOT_ITEM_TYPE.BAR:
 				Global.SePlayOneShot(objectSE.audio, audioHit2ForSlot);
@@ -3645,9 +3645,9 @@ public class MainGame : CommonObject
 				if (valSetLocalTimeMMSec > 0.0f)
 				{
 					item = new EffectGlitterObj(toPos, endPos, EFF_GLITTER_IMAGE_TYPE.PATTERN1, EFF_GLITTER_PROC_TYPE.TYPE1_INIT, 0, 0);
-					item.valType1InitFinness = 8.0f;
-					item.valType1Action1Finness = 15.0f;
-					item.valType1Action2Finness = 8.0f;
+					item.valType1InitFineness = 8.0f;
+					item.valType1Action1Fineness = 15.0f;
+					item.valType1Action2Fineness = 8.0f;
 				}
 				else
 				{
@@ -3747,7 +3747,7 @@ public class MainGame : CommonObject
 		{
 			if ((blinkDefinitionForSlot != null) && (!blinkDefinitionForSlot.IsFinished()) && (Global.reachSlot == enumSlotAligned))
 			{
-				blinkDefinitionForSlot.Faceout();
+				blinkDefinitionForSlot.FadeOut();
 				ResetSlotReach();
 			}
 

@@ -69,7 +69,7 @@ public static class ResList_SelWall
 	// タイトルへ戻るダイアログ――「はい」ボタン 選択子
 	public static string Message_Ok = "OK";
 	// タイトルへ戻るダイアログ――「キャンセル」ボタン 選択子
-	public static string Message_Cencel = "キャンセル";
+	public static string Message_Cancel = "キャンセル";
 
 	// タイトルへ戻るダイアログ――「はい」or「いいえ」ボタン 通常時
 	public static string Path_SelBtn_Normal = "Texture/Common/ConfirmMenu/00dialog_short_n";
@@ -89,7 +89,7 @@ public static class ResList_SelWall
 	public static float Path_Dialog_bg01_h = 184.0f;
 
 	// 保存中です...メッセージ
-	public static string Message_Saveing = "保存中です...";
+	public static string Message_Saving = "保存中です...";
 	// 保存中です...この文字列の背景
 	public static string Path_Dialog_Saving = "Texture/Common/ConfirmMenu/00dialog_short_n";
 	// 保存中です...この文字列の背景Width

@@ -117,7 +117,7 @@ public static class SaveManager
     /// True only when a record exists and its resName equals the given name. CompareTo against a
     /// non-string stored value throws.
     /// </summary>
-    public static bool IsReigstCardForCardSelect(int stage, int stageGroup, string resName) {
+    public static bool IsRegistCardForCardSelect(int stage, int stageGroup, string resName) {
       int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.CARD, index);
       
@@ -132,7 +132,7 @@ public static class SaveManager
       }
     }
 
-    public static bool IsReigstCardForCardSelect(int stage, int stageGroup) {
+    public static bool IsRegistCardForCardSelect(int stage, int stageGroup) {
       int index = stage + (stageGroup * (int)GL_DEF.STAGE_GROUP_STEP);
       Dictionary<string, object> table = LoadData(GL_SAVEDATA_TYPE.CARD, index);
       
@@ -1106,7 +1106,7 @@ public static class SaveManager
     /// <summary>
     /// Read back with float.Parse, so the stored text depends on the current culture.
     /// </summary>
-    public static float appVersin { 
+    public static float appVersion { 
       get {
         Dictionary<string, object> versionTable = LoadData(GL_SAVEDATA_TYPE.APP_VERSION, 0);
         if(versionTable != null) {
@@ -1140,20 +1140,20 @@ public static class SaveManager
       }
     }
     
-    public static int curentIndexForAds { 
+    public static int currentIndexForAds { 
       get {
-      Dictionary<string, object> curentIndexTable = LoadData(GL_SAVEDATA_TYPE.ADS_CURRENT_INDEX, 0);
-      if(curentIndexTable != null) {
-        string curentIndexStr = curentIndexTable["index"] as string;
-        return int.Parse(curentIndexStr);
+      Dictionary<string, object> currentIndexTable = LoadData(GL_SAVEDATA_TYPE.ADS_CURRENT_INDEX, 0);
+      if(currentIndexTable != null) {
+        string currentIndexStr = currentIndexTable["index"] as string;
+        return int.Parse(currentIndexStr);
       }
       return 0;
       }
       set {
         int index = value;
-        Dictionary<string, object> curentIndexTable = new Dictionary<string, object>();
-        curentIndexTable.Add("index", (index).ToString());
-        SaveData(GL_SAVEDATA_TYPE.ADS_CURRENT_INDEX, 0, curentIndexTable);
+        Dictionary<string, object> currentIndexTable = new Dictionary<string, object>();
+        currentIndexTable.Add("index", (index).ToString());
+        SaveData(GL_SAVEDATA_TYPE.ADS_CURRENT_INDEX, 0, currentIndexTable);
       }
     }
 
@@ -1165,8 +1165,8 @@ public static class SaveManager
       get {
       Dictionary<string, object> sceneTable = LoadData(GL_SAVEDATA_TYPE.NEXT_SCENE, 0);
       if(sceneTable != null) {
-        string curentIndexStr = sceneTable["scene"] as string;
-        GL_SCENE_TYPE retScene = (GL_SCENE_TYPE)int.Parse(curentIndexStr);
+        string sceneStr = sceneTable["scene"] as string;
+        GL_SCENE_TYPE retScene = (GL_SCENE_TYPE)int.Parse(sceneStr);
         Debug.Log("SaveManager::sceneType - SaveScene:" + retScene);
         return retScene;
       }
@@ -1190,8 +1190,8 @@ public static class SaveManager
       get {
       Dictionary<string, object> sceneTable = LoadData(GL_SAVEDATA_TYPE.NEXT_SCENE, 1);
       if(sceneTable != null) {
-        string curentIndexStr = sceneTable["scene"] as string;
-        GL_SCENE_TYPE retScene = (GL_SCENE_TYPE)int.Parse(curentIndexStr);
+        string sceneStr = sceneTable["scene"] as string;
+        GL_SCENE_TYPE retScene = (GL_SCENE_TYPE)int.Parse(sceneStr);
         Debug.Log("SaveManager::sceneTypeOfBack - SaveScene:" + retScene);
         return retScene;
       }

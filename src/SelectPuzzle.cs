@@ -40,8 +40,8 @@ public class SelectPuzzle : CommonObject {
     private CharacterCard           cardCurrent;
     private bool                    confirmChallengeInAvailable;
     private ConfirmMenu             confirmChallenge;
-    private bool                    aldreadyCheckedLifeCount;
-    private bool                    aldreadyCheckedLifeRecover;
+    private bool                    alreadyCheckedLifeCount;
+    private bool                    alreadyCheckedLifeRecover;
     private bool                    flgShowBuyLifeFlg;
     private bool                    flgShowBuyFullRecoverFlg;
     private bool                    flgShowConfirmForChallenge;
@@ -197,7 +197,7 @@ public class SelectPuzzle : CommonObject {
                 // the card select gets one extra completion.
                 for(int cnt=1; maxCnt >= cnt;  cnt++){
                     
-                    if(SaveManager.IsReigstCardForCardSelect(cnt, stageGroup)){
+                    if(SaveManager.IsRegistCardForCardSelect(cnt, stageGroup)){
         
                         SaveManager.AddCompleteCntForMainGame(cnt, stageGroup, 1);
                         SaveManager.SetGameClearForMainGame(cnt, stageGroup, true);  // クリアーしたので「NEW」を消す
@@ -997,7 +997,7 @@ public class SelectPuzzle : CommonObject {
             btnArrowRight.alphaColor = (cardList.selectIndex < (cardList.Count - 1))? 1 : 0;
             btnArrowRight.posOfs = new Vector2(x, 0);
             // Arrows are locked while a card is being flicked or while any dialog is open.
-            btnArrowRight.selectLocked = ((cardList.IsFrick || flgShowConfirmForChallenge || flgShowConfirmForBack || flgShowBuyLifeFlg))? true : false;
+            btnArrowRight.selectLocked = ((cardList.IsFlick || flgShowConfirmForChallenge || flgShowConfirmForBack || flgShowBuyLifeFlg))? true : false;
             btnArrowRight.Disp();
             
             
@@ -1027,7 +1027,7 @@ public class SelectPuzzle : CommonObject {
             float x = Mathf.Sin(valArrowAnimeCnt) * -9f;
             btnArrowLeft.alphaColor = (cardList.selectIndex > 0)? 1 : 0;
             btnArrowLeft.posOfs = new Vector2(x, 0);
-            btnArrowLeft.selectLocked = ((cardList.IsFrick || flgShowConfirmForChallenge || flgShowConfirmForBack || flgShowBuyLifeFlg))? true : false;
+            btnArrowLeft.selectLocked = ((cardList.IsFlick || flgShowConfirmForChallenge || flgShowConfirmForBack || flgShowBuyLifeFlg))? true : false;
             btnArrowLeft.Disp();
             
             
@@ -1183,7 +1183,7 @@ public class SelectPuzzle : CommonObject {
  
     IEnumerator ShowConfirmForChallengeForWait (float time, int index) {
         yield return new WaitForSeconds(time);
-        if (!cardList.IsFrick && (cardList.selectIndex == index)) {
+        if (!cardList.IsFlick && (cardList.selectIndex == index)) {
             cardCurrent = cardList.GetCurrentCard();
             flgShowConfirmForChallenge = true;
             if (confirmChallenge != null) {
@@ -1253,15 +1253,15 @@ public class SelectPuzzle : CommonObject {
         
         if (confirmBuyHeart == null) {
 			
-			Vector2 boudingOfs = new Vector2(0f, 0f);
+			Vector2 boundingOfs = new Vector2(0f, 0f);
             Vector2 msgOfs = new Vector2(0f, 0f);
             Vector2 btnOfs = new Vector2(0f, 0f);
 			
             float boundingWidth = ResList_SelPuzzle.Path_Confirm_BuyHeart_w * ratioWidth;
             float boundingHeight = ResList_SelPuzzle.Path_Confirm_BuyHeart_h * ratioHeight;
             
-            float realWidth = boundingWidth + (boudingOfs.x * ratioWidth) ;
-            float realHeight = boundingHeight + (boudingOfs.y * ratioHeight);
+            float realWidth = boundingWidth + (boundingOfs.x * ratioWidth) ;
+            float realHeight = boundingHeight + (boundingOfs.y * ratioHeight);
             
             float btnWidth = ResList_SelPuzzle.Path_Confirm_BuyHeart_BtnSel_w * ratioWidth;
             float btnHeight = ResList_SelPuzzle.Path_Confirm_BuyHeart_BtnSel_h * ratioHeight;

@@ -505,7 +505,7 @@ public class SelectWallpaper : CommonObject
             btnArrowRight.posOfs = new Vector2(val, 0.0f);
             // The arrow can't be pressed while hidden, during a flick, or while any dialog is
             // open.
-            btnArrowRight.selectLocked = (cardList.IsFrick || flgShowConfirmForSelectChange || btnArrowRight.alphaColor != 1.0f || flgShowConfirmForExit
+            btnArrowRight.selectLocked = (cardList.IsFlick || flgShowConfirmForSelectChange || btnArrowRight.alphaColor != 1.0f || flgShowConfirmForExit
                                         || flgShowConfirmForBack || flgShowConfirmForSaved || flgShowConfirmForNotSaved) ? true : false;
             btnArrowRight.Disp();
         }
@@ -531,7 +531,7 @@ public class SelectWallpaper : CommonObject
             float val = Mathf.Sin(valArrowAnimeCnt) * -9.0f;
             btnArrowLeft.alphaColor = (cardList.selectIndex > 0) ? 1.0f : 0.0f;
             btnArrowLeft.posOfs = new Vector2(val, 0.0f);
-            btnArrowLeft.selectLocked = (cardList.IsFrick || flgShowConfirmForSelectChange || btnArrowLeft.alphaColor != 1.0f || flgShowConfirmForExit
+            btnArrowLeft.selectLocked = (cardList.IsFlick || flgShowConfirmForSelectChange || btnArrowLeft.alphaColor != 1.0f || flgShowConfirmForExit
                                        || flgShowConfirmForBack || flgShowConfirmForSaved || flgShowConfirmForNotSaved) ? true : false;
             btnArrowLeft.Disp();
         }
@@ -815,7 +815,7 @@ public class SelectWallpaper : CommonObject
             string normal = ResList_SelWall.Path_SelBtn_Normal;
             string select = ResList_SelWall.Path_SelBtn_Select;
             confirmMenuBack.AddButton(0, normal, select, select, normal, new Vector2(0.0f, 0.0f), ResList_SelWall.Message_Ok);
-            confirmMenuBack.AddButton(1, normal, select, select, normal, new Vector2(confirmMenuBack.offsetPosForWidth * 2, 0.0f), ResList_SelWall.Message_Cencel);
+            confirmMenuBack.AddButton(1, normal, select, select, normal, new Vector2(confirmMenuBack.offsetPosForWidth * 2, 0.0f), ResList_SelWall.Message_Cancel);
             confirmMenuBack.offsetPosX = (Screen.width - confirmMenuBack.boundingBoxWidth) / 2;
             confirmMenuBack.offsetPosY = (Screen.height - confirmMenuBack.boundingBoxHeight) / 2;
         }
@@ -965,7 +965,7 @@ public class SelectWallpaper : CommonObject
             Rect areaMes = new Rect(offsetMesX, offsetMesY, widthMes, heightMes);
 
             confirmMenuSaving = new ConfirmMenu(ResList_SelWall.Path_Dialog_Saving, area, areaMes, false
-                                              , ResList_SelWall.Message_Saveing, null);
+                                              , ResList_SelWall.Message_Saving, null);
             confirmMenuSaving.scaleWidthForText = ratioWidth;
             confirmMenuSaving.scaleHeightForText = ratioHeight;
             confirmMenuSaving.offsetPosForWidth = (width - widthMes) / 2;

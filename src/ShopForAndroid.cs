@@ -99,7 +99,7 @@ public class ShopForAndroid : CommonObject {
 	private float _bannerUpdateInterval              = 2000000000;
 	
 	//--------------android billing
-	private int currentPageForShope = 0;
+	private int currentPageForShop = 0;
 	private string verifyProductId1 = "jp.co.fentetra.lovepuzzle_.jigsaw_delete_ad";
 	private string verifyProductId2 = "jp.co.fentetra.lovepuzzle_.jigsaw_addpuzzle0001";
 	private string verifyProductId3 = "jp.co.fentetra.lovepuzzle_.jigsaw_addpuzzle0002";
@@ -135,7 +135,7 @@ public class ShopForAndroid : CommonObject {
 		
 		AdBannerObserver.ShowBanner();
 		
-		currentPageForShope = Global.defaultPageForShop;
+		currentPageForShop = Global.defaultPageForShop;
 		Global.temporaryAdditionalLifeCount = 0;
 	}
 
@@ -431,8 +431,8 @@ public class ShopForAndroid : CommonObject {
 		}
 		
 		if(itemShop != null) {
-			bool _sltf = flgShowConfirmForBought|| flgShowConfirmForBuy   || flgShowConfirmForNotSupport || flgShowConfirmForBack   || flgShowConfirmForRestore    || flgBoughtDisp || marketNotSupport || flgShowConfirmForBuying;
-			itemShop.selectLocked = _sltf;
+			bool itemShopLocked = flgShowConfirmForBought|| flgShowConfirmForBuy   || flgShowConfirmForNotSupport || flgShowConfirmForBack   || flgShowConfirmForRestore    || flgBoughtDisp || marketNotSupport || flgShowConfirmForBuying;
+			itemShop.selectLocked = itemShopLocked;
 			itemShop.Disp();
 			
 			
@@ -1593,7 +1593,7 @@ public class ShopForAndroid : CommonObject {
 				}
 				btnArrowRight.alphaBlink = 0.0f;
 			}
-			btnArrowRight.selectLocked = itemShop.IsFrick || 
+			btnArrowRight.selectLocked = itemShop.IsFlick || 
 										 flgShowConfirmForBought || flgShowConfirmForBuy 
 										 || flgShowConfirmForNotSupport|| flgShowConfirmForBack 
 										 || flgShowConfirmForRestore || flgBoughtDisp 
@@ -1632,7 +1632,7 @@ public class ShopForAndroid : CommonObject {
 				btnArrowLeft.alphaBlink = 0.0f;
 			}
 			
-			btnArrowLeft.selectLocked = itemShop.IsFrick || 
+			btnArrowLeft.selectLocked = itemShop.IsFlick || 
 										flgShowConfirmForBought || flgShowConfirmForBuy 
 										|| flgShowConfirmForNotSupport|| flgShowConfirmForBack 
 										|| flgShowConfirmForRestore || flgBoughtDisp 

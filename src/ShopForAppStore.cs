@@ -1014,7 +1014,7 @@ public class ShopForAppStore : CommonObject
         if (this.btnArrowRight != null)
         {
             this.btnArrowRight.alphaColor = ((this.itemShop.selectPage < this.itemShop.Count - 1) ? 1f : 0f);
-            this.btnArrowRight.selectLocked = ((this.itemShop.IsFrick || this.flgShowConfirmForBought || this.flgShowConfirmForBuy || this.flgShowConfirmForBack || this.flgShowConfirmForRestore || this.flgBoughtDisp || this.flgShowConfirmForBuying) ? true : false);
+            this.btnArrowRight.selectLocked = ((this.itemShop.IsFlick || this.flgShowConfirmForBought || this.flgShowConfirmForBuy || this.flgShowConfirmForBack || this.flgShowConfirmForRestore || this.flgBoughtDisp || this.flgShowConfirmForBuying) ? true : false);
             this.btnArrowRight.Disp();
         }
         if (this.btnArrowLeft == null)
@@ -1034,7 +1034,7 @@ public class ShopForAppStore : CommonObject
         if (this.btnArrowLeft != null)
         {
             this.btnArrowLeft.alphaColor = ((this.itemShop.selectPage > 0) ? 1f : 0f);
-            this.btnArrowLeft.selectLocked = ((this.itemShop.IsFrick || this.flgShowConfirmForBought || this.flgShowConfirmForBuy || this.flgShowConfirmForBack || this.flgShowConfirmForRestore || this.flgBoughtDisp || this.flgShowConfirmForBuying) ? true : false);
+            this.btnArrowLeft.selectLocked = ((this.itemShop.IsFlick || this.flgShowConfirmForBought || this.flgShowConfirmForBuy || this.flgShowConfirmForBack || this.flgShowConfirmForRestore || this.flgBoughtDisp || this.flgShowConfirmForBuying) ? true : false);
             this.btnArrowLeft.Disp();
         }
     }

@@ -292,7 +292,7 @@ public class SlotLine : CommonBase
  */
 public class SlotManager : CommonBase
 {
-	public CallBackFunc delegatePusedForStopButton = null;	// プッシュされた時呼び出されるメソッドのアドレスを格納する変数
+	public CallBackFunc delegatePushedForStopButton = null;	// プッシュされた時呼び出されるメソッドのアドレスを格納する変数
 	public CallBackFunc delegateSlotAligned = null;
 
 	// インスタンス
@@ -343,7 +343,7 @@ public class SlotManager : CommonBase
 	        string f  = "Texture/MainGame/03mainslo_count_f";
 	        button.LoadRes(na,f, f, f);
 			button.index = arrayButtons.Count;
-			button.pushedCallBackFunc = this.delegatePusedForStopButton;
+			button.pushedCallBackFunc = this.delegatePushedForStopButton;
 			arrayButtons.Add(button);
 		}
 	}

@@ -407,10 +407,10 @@ public class Title : CommonObject
 
             // Buttons are spaced 98 reference pixels apart, or 86 when a continue button is added,
             // so the taller list still fits.
-            float buttonHight = 98;
+            float buttonHeight = 98;
             if (Global.IsSuspendedForMainGame())
             {
-                buttonHight = 86;
+                buttonHeight = 86;
             }
 
             // The start button has no scene name; its action is decided in SelectButton because it
@@ -420,7 +420,7 @@ public class Title : CommonObject
             //前回データが有るとき
             if (Global.IsSuspendedForMainGame())
             {
-                moveY += buttonHight * ratioHeight;
+                moveY += buttonHeight * ratioHeight;
 
                 shiftModeButtonAxisY = 0.008f;
 
@@ -434,14 +434,14 @@ public class Title : CommonObject
                 }
             }
 
-            moveY += buttonHight * ratioHeight;
+            moveY += buttonHeight * ratioHeight;
 
             // The wallpaper button only gets the shifted style when group 0 already holds a card.
             shiftModeButtonAxisY = (SaveManager.IsCardForCardSelect(Global.stageGroup)) ? (0.008f) : (0f);
 
             ListButtonTools.AddListButtonInfo(buttonList, new Rect(ofsX, ofsY + moveY, w, h), texBtnWallPaperNormal, texBtnWallPaperHighlight, texBtnWallPaperHighlight, texBtnWallPaperNormal, shiftModeButtonAxisY, "SelectWallpaper");
 
-            moveY += buttonHight * ratioHeight;
+            moveY += buttonHeight * ratioHeight;
 
             shiftModeButtonAxisY = 0f;
 
@@ -449,7 +449,7 @@ public class Title : CommonObject
 
             if (Global.hideAds == false)
             {
-                moveY += buttonHight * ratioHeight;
+                moveY += buttonHeight * ratioHeight;
 
                 shiftModeButtonAxisY = 0f;
                 // The ad wall button has no scene name; SelectButton opens the wall ad for it
