@@ -413,8 +413,6 @@ public class SelectPuzzle : CommonObject {
     				// count.
     				flgExecuteByPath = (SaveManager.GetCompleteCntForMainGame(countDown, Global.stageGroup) > 0)? true : false;
 
-    				long completeCnt = 0;
-    				
     				// CardListへの追加
     				cardList.AddCardMMSec(
 												resName,
