@@ -915,17 +915,17 @@ public class Title : CommonObject
         SaveManager.BuyItem(GL_ITEM_TYPE.ADD_PUZZLE_2, 1);
         SaveManager.BuyItem(GL_ITEM_TYPE.ADD_PUZZLE_3, 1);
 
-        int groupArray = 0;
+        int group = 0;
         // Group 0 holds scenes 1 to 30 and groups 1 to 3 hold scenes 1 to 11 each; every scene
         // with balance info gets its card marked as owned.
-        for (int sceneArray = 1; sceneArray <= 30; sceneArray++)
+        for (int scene = 1; scene <= 30; scene++)
         {
             // Saved scenes keep their stored balance version, and unplayed ones use the newest, so
             // the card matches the puzzle the player would get.
-            int version = (SaveManager.IsSaveSceneForMainGame(sceneArray, groupArray))
-                    ? (SaveManager.GetGameBalanceVersion(sceneArray, groupArray)) : (Global.gameBalanceNewVersion);
+            int version = (SaveManager.IsSaveSceneForMainGame(scene, group))
+                    ? (SaveManager.GetGameBalanceVersion(scene, group)) : (Global.gameBalanceNewVersion);
 
-            Hashtable infoData = GameBalance.GetInfo(sceneArray, groupArray, version);
+            Hashtable infoData = GameBalance.GetInfo(scene, group, version);
             if (infoData != null)
             {
                 string strPuzzleIndex = infoData["puzzleIndex"] as string;
@@ -933,34 +933,34 @@ public class Title : CommonObject
                 // numeric.
                 int puzzleIndexNum = int.Parse(strPuzzleIndex);
 
-                string seirialText = Global.GetCardImage(puzzleIndexNum, groupArray + 1);
+                string cardImage = Global.GetCardImage(puzzleIndexNum, group + 1);
                 // The card images use a 1-based group, and the extra image uses the puzzle index
                 // minus 1.
-                string inpText = Global.GetCardImageEx(puzzleIndexNum - 1, groupArray + 1);
+                string cardImageEx = Global.GetCardImageEx(puzzleIndexNum - 1, group + 1);
 
                 //シーンの成績を保存する
-                SaveManager.SetCardForCardSelect(sceneArray, groupArray, seirialText, inpText);
+                SaveManager.SetCardForCardSelect(scene, group, cardImage, cardImageEx);
             }
         }
 
-        for (int groupArray2 = 1; groupArray2 <= 3; groupArray2++)
+        for (int packGroup = 1; packGroup <= 3; packGroup++)
         {
-            for (int sceneArray2 = 1; sceneArray2 <= 11; sceneArray2++)
+            for (int scene = 1; scene <= 11; scene++)
             {
-                int version2 = (SaveManager.IsSaveSceneForMainGame(sceneArray2, groupArray2))
-                        ? (SaveManager.GetGameBalanceVersion(sceneArray2, groupArray2)) : (Global.gameBalanceNewVersion);
+                int version = (SaveManager.IsSaveSceneForMainGame(scene, packGroup))
+                        ? (SaveManager.GetGameBalanceVersion(scene, packGroup)) : (Global.gameBalanceNewVersion);
 
-                Hashtable infoData2 = GameBalance.GetInfo(sceneArray2, groupArray2, version2);
-                if (infoData2 != null)
+                Hashtable infoData = GameBalance.GetInfo(scene, packGroup, version);
+                if (infoData != null)
                 {
-                    string strPuzzleIndex = infoData2["puzzleIndex"] as string;
+                    string strPuzzleIndex = infoData["puzzleIndex"] as string;
                     int puzzleIndexNum = int.Parse(strPuzzleIndex);
 
-                    string seirialText = Global.GetCardImage(puzzleIndexNum, groupArray2 + 1);
-                    string inpText = Global.GetCardImageEx(puzzleIndexNum - 1, groupArray2 + 1);
+                    string cardImage = Global.GetCardImage(puzzleIndexNum, packGroup + 1);
+                    string cardImageEx = Global.GetCardImageEx(puzzleIndexNum - 1, packGroup + 1);
 
                     //シーンの成績を保存する
-                    SaveManager.SetCardForCardSelect(sceneArray2, groupArray2, seirialText, inpText);
+                    SaveManager.SetCardForCardSelect(scene, packGroup, cardImage, cardImageEx);
                 }
             }
         }
