@@ -260,12 +260,12 @@ public class	HelpList : CommonBase
     public bool IsFlick
     {
     	get {
-    		float a = offsetPosX;
-    		float b = currentOffsetPosX;
-    		float sub = a - b;
+    		float offset = offsetPosX;
+    		float currentOffset = currentOffsetPosX;
+    		float dif = offset - currentOffset;
     		// The check uses exact float equality, so the list counts as flicking until the offset
     		// matches the page position exactly.
-    		return sub == 0 ? false : true;
+    		return dif == 0 ? false : true;
     	}
     }
     

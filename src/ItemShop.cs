@@ -447,5 +447,5 @@ public class ItemShop : CommonBase
 
     public int selectPage { get { return valPageCurrent; } set { valPageCurrent = value; if (valPageCurrent < 0) { valPageCurrent = 0; } else if (valPageCurrent >= arrayList.Count) { valPageCurrent = arrayList.Count - 1; } offsetPosX = currentOffsetPosX; } }
     public int Count { get { return valPageMax; } }
-    public bool IsFlick { get { float ofs1 = offsetPosX; float ofs2 = currentOffsetPosX; float ofs = ofs1 - ofs2; return ofs == 0f ? false : true; } }
+    public bool IsFlick { get { float offset = offsetPosX; float currentOffset = currentOffsetPosX; float dif = offset - currentOffset; return dif == 0f ? false : true; } }
 }
